@@ -1,0 +1,78 @@
+using System.Collections;
+using System.Collections.Generic;
+using UnityEngine;
+
+public class Enemy3attack : MonoBehaviour
+{
+    GameObject player;
+    Vector3 dis;
+    int direction;
+    GameObject gamemanager;
+    float luck;
+
+    public float attackdamage;
+    public float speed;
+
+    private void OnTriggerEnter2D(Collider2D other)
+    {
+        if (other.tag == "block")
+        {
+            Destroy(gameObject);
+        }
+    }
+
+    IEnumerator Start()
+    {
+        player = GameObject.FindWithTag("Player");
+        yield return null;
+    }
+
+    void Update()
+    {
+
+    }
+
+    /// <summary>
+    /// Stay fires on every physics step while touching, so damage repeats for as long as contact
+    /// lasts.
+    /// </summary>
+    private void OnTriggerStay2D(Collider2D other)
+    {
+        if (other.tag == "Player")
+        {
+            float a = PlayerSetthings.Scapegoat();
+            if (a > 0)
+            {
+                // The int overload returns 0 to 99, so a=10 with luck=5 gives a 15% save.
+                float b = UnityEngine.Random.Range(0, 100);
+                luck = PlayerSetthings.Luck();
+                if (b < (a + luck))
+                {
+                    gamemanager = GameObject.Find("GameManager");
+                    gamemanager.GetComponent<GameManager>().ScapeGoat(transform.position);
+                    return;
+                }
+            }
+
+            if (player.transform.position.x < transform.position.x)
+            {
+                direction = -1;
+            }
+            else
+            {
+                direction = 1;
+            }
+            gamemanager = GameObject.Find("GameManager");
+            luck = PlayerSetthings.Luck();
+            // Range(0, 10) returns 0 to 9, so luck 3 reduces the damage 30% of the time.
+            if (luck > UnityEngine.Random.Range(0, 10))
+            {
+                // This writes the field, so reductions compound across hits: 10 becomes 8, then
+                // 6.4.
+                attackdamage *= 0.8f;
+            }
+            gamemanager.GetComponent<GameManager>().DecreaseHp(attackdamage, direction);
+        }
+
+    }
+}

@@ -1,0 +1,17 @@
+using UnityEngine;
+
+public class FireKillPrefab : MonoBehaviour
+{
+    private float delta;
+
+    void Update()
+    {
+        delta += Time.deltaTime;
+        if (delta > 0.5f)
+        {
+            delta = 0;
+            // Removed 0.5 seconds after its first frame.
+            Destroy(this.gameObject); //0.5秒で破棄
+        }
+    }
+}
