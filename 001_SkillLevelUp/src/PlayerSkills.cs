@@ -1,6 +1,6 @@
 namespace SkillLevelUp
 {
-    public class PlayerSkills
+    public class Class1
     {
         /// <summary>
         /// Level Up Skill sichern & speichern

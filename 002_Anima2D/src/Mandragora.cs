@@ -1,7 +1,5 @@
 using UnityEngine;
 using UnityEngine.UI;
-using Unity;
-using TMPro;
 public class Mandragora : MonoBehaviour
 {
     public int exp;

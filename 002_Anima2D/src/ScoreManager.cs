@@ -32,7 +32,7 @@ public class ScoreManager : MonoBehaviour
         PlayerPrefs.Save();
         iscontinue = true;
         exp = PlayerPrefs.GetInt("EXP", 0);
-        level = PlayerPrefs.GetInt("LEVEL", 1);
+        level = PlayerPrefs.GetInt("PLAYER_LEVEL", 1);
         cleard = false;
     }
 

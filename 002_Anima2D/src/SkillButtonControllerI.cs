@@ -1,4 +1,3 @@
-using Trim;
 using UnityEngine;
 using UnityEngine.UI;
 
