@@ -13,7 +13,7 @@ public abstract class SceneTest
 {
     static SceneTest()
     {
-        Environment.SetEnvironmentVariable("UNITY_PLAYERPREFS", Path.Combine(Path.GetTempPath(), "anima2d-tests", "playerprefs.json"));
+        Environment.SetEnvironmentVariable("UNITY_PLAYERPREFS", Path.Combine(Path.GetTempPath(), "anima2d-tests-" + Environment.ProcessId, "playerprefs.json"));
     }
 
     protected SceneTest()

@@ -1,0 +1,103 @@
+using System;
+using System.Linq;
+using UnityEngine;
+using UnityEngine.UI;
+
+/// <summary>
+/// A stage built the way its scene holds it: the player with its prefabs, GameManager,
+/// PlayerSetthings, ScoreManager, EXPManager, "Arisa", SoundManager, BGMController and the camera.
+/// The tests add enemies, bosses and stage objects to it.
+/// </summary>
+public class Stage
+{
+    public GameObject player, gameManagerObject, camera;
+    public PlayerController controller;
+    public GameManager gameManager;
+    public PlayerSetthings settings;
+    public ScoreManager score;
+    public EXPManager exp;
+    public Controller buttons;
+    public AudioSource[] sounds, bgm;
+
+    public static GameObject Prefab(string name, params Type[] components)
+    {
+        GameObject go = Host.Prefab(new GameObject(name));
+        foreach (Type t in components) go.AddComponent(t);
+        return go;
+    }
+
+    static GameObject Obj(string name, params Type[] components)
+    {
+        var go = new GameObject(name);
+        foreach (Type t in components) go.AddComponent(t);
+        return go;
+    }
+
+    /// <summary>Builds the stage; nowstage is GameManager's stage number, bossmode ScoreManager's.</summary>
+    public static Stage Build(int nowstage = 1, int bossmode = 0)
+    {
+        var s = new Stage();
+        s.camera = Obj("Main Camera", typeof(Camera), typeof(CameraController));
+        s.camera.tag = "MainCamera";
+        s.settings = Obj("PlayerSetthings", typeof(PlayerSetthings)).GetComponent<PlayerSetthings>();
+        s.settings.ChainPrefab = Prefab("Chain", typeof(CircleCollider2D));
+        s.settings.ChainPrefab.tag = "chaining";
+        GameObject sm = Obj("SoundManager", Enumerable.Repeat(typeof(AudioSource), 9).Append(typeof(SoundManager)).ToArray());
+        s.sounds = sm.GetComponents<AudioSource>();
+        GameObject bgm = Obj("BGMController", typeof(AudioSource), typeof(AudioSource), typeof(AudioSource), typeof(BGMController));
+        s.bgm = bgm.GetComponents<AudioSource>();
+        Obj("Arisa");
+
+        GameObject talisman = Prefab("Ohuda", typeof(SpriteRenderer), typeof(CircleCollider2D), typeof(Ohuda));
+        var ohuda = talisman.GetComponent<Ohuda>();
+        ohuda.fireparticle = Prefab("FireParticle");
+        ohuda.iceparticle = Prefab("IceParticle");
+        ohuda.thunderparticle = Prefab("ThunderParticle");
+
+        s.player = Obj("Player", typeof(Rigidbody2D), typeof(Animator), typeof(AudioSource), typeof(BoxCollider2D));
+        s.player.tag = "Player";
+        s.controller = s.player.AddComponent<PlayerController>();
+        s.controller.rigid2D = s.player.GetComponent<Rigidbody2D>();
+        s.controller.animator = s.player.GetComponent<Animator>();
+        s.controller.jumpforce = 8;
+        s.controller.magicPrefab = new[] { talisman, talisman, talisman };
+        s.controller.attackPrefab = new[] { Prefab("FireAttack"), Prefab("IceAttack"), Prefab("ThunderAttack") };
+        s.controller.firearrow = Enumerable.Range(0, 8).Select(i => Prefab("FireArrow" + i)).ToArray();
+        s.controller.sparkingPrefab = Prefab("SparkingBlast");
+        s.controller.AttackButton = Obj("AttackButton", typeof(Button)).GetComponent<Button>();
+        s.buttons = Obj("Controller", typeof(Controller)).GetComponent<Controller>();
+
+        s.gameManagerObject = Obj("GameManager", typeof(AudioSource), typeof(GameManager));
+        s.gameManager = s.gameManagerObject.GetComponent<GameManager>();
+        s.gameManager.hpGage = Obj("HPGage", typeof(Image));
+        s.gameManager.GageFrame = Obj("GageFrame", typeof(Image));
+        s.gameManager.Damaged = Prefab("Damaged");
+        s.gameManager.BloodPrefab = Prefab("Blood");
+        s.gameManager.ScapeGoatPrefab = Prefab("ScapeGoat");
+        s.gameManager.ScapeGroundPrefab = Prefab("ScapeGround");
+        s.gameManager.ClearText = Obj("ClearText", typeof(Text));
+        s.gameManager.ClearWarpPrefab = Prefab("ClearWarp");
+        s.gameManager.ClearWindPrefab = Prefab("ClearWind");
+        s.gameManager.animator = s.controller.animator;
+        s.gameManager.buttons = new[] { s.controller.AttackButton, Obj("JumpButton", typeof(Button)).GetComponent<Button>() };
+        s.gameManager.nowstage = nowstage;
+
+        s.score = Obj("ScoreManager", typeof(AudioSource), typeof(ScoreManager)).GetComponent<ScoreManager>();
+        s.score.gamescore = Obj("Score", typeof(Text));
+        s.score.gametimer = Obj("Timer", typeof(Text));
+        s.score.bossmode = bossmode;
+        s.exp = Obj("EXPManager", typeof(AudioSource), typeof(Slider), typeof(EXPManager)).GetComponent<EXPManager>();
+        s.exp.LEVEL = Obj("Level", typeof(Text));
+        s.exp.effect = Prefab("LevelUpEffect");
+        return s;
+    }
+
+    /// <summary>A spell as the game sends it: an object with the element's tag and a collider at the position.</summary>
+    public static GameObject Spell(string tag, Vector3 position)
+    {
+        GameObject go = Obj(tag + "Spell", typeof(CircleCollider2D));
+        go.tag = tag;
+        go.transform.position = position;
+        return go;
+    }
+}
