@@ -1,5 +1,6 @@
 using System;
 using System.Linq;
+using System.Reflection;
 using UnityEngine;
 using UnityEngine.UI;
 
@@ -90,6 +91,45 @@ public class Stage
         s.exp.LEVEL = Obj("Level", typeof(Text));
         s.exp.effect = Prefab("LevelUpEffect");
         return s;
+    }
+
+    /// <summary>
+    /// An enemy or boss as its prefab would be: T with a SpriteRenderer, Animator, AudioSource and
+    /// BoxCollider2D, tagged "Enemy", and a child Canvas holding a child "Slider". Its unset prefab
+    /// fields are filled by Fill.
+    /// </summary>
+    public static T Enemy<T>(Vector3 position, string name = null) where T : MonoBehaviour
+    {
+        GameObject go = Obj(name ?? typeof(T).Name, typeof(SpriteRenderer), typeof(Animator), typeof(AudioSource), typeof(BoxCollider2D));
+        go.tag = "Enemy";
+        go.transform.position = position;
+        GameObject canvas = Obj("Canvas", typeof(Canvas));
+        canvas.transform.parent = go.transform;
+        Obj("Slider", typeof(Slider)).transform.parent = canvas.transform;
+        T enemy = go.AddComponent<T>();
+        Fill(enemy);
+        return enemy;
+    }
+
+    /// <summary>
+    /// Sets the script's unset inspector fields: GameObjects (and arrays of 8) to blank prefabs
+    /// named for the field, Canvas and Animator to those on its object, Sprites and AudioClips to
+    /// blank assets.
+    /// </summary>
+    public static void Fill(MonoBehaviour mb)
+    {
+        for (Type t = mb.GetType(); t != typeof(MonoBehaviour); t = t.BaseType)
+            foreach (FieldInfo f in t.GetFields(BindingFlags.Instance | BindingFlags.Public | BindingFlags.NonPublic | BindingFlags.DeclaredOnly))
+            {
+                if (!f.IsPublic && f.GetCustomAttribute<SerializeField>() == null || f.GetValue(mb) != null) continue;
+                object v = f.FieldType == typeof(GameObject) ? Prefab(f.Name)
+                    : f.FieldType == typeof(GameObject[]) ? Enumerable.Range(0, 8).Select(i => Prefab(f.Name + i)).ToArray()
+                    : f.FieldType == typeof(Canvas) ? mb.transform.Cast<Transform>().Select(c => c.GetComponent<Canvas>()).FirstOrDefault(c => c != null)
+                    : f.FieldType == typeof(Animator) ? mb.GetComponent<Animator>()
+                    : f.FieldType == typeof(Sprite) || f.FieldType == typeof(AudioClip) ? Activator.CreateInstance(f.FieldType)
+                    : null;
+                if (v != null) f.SetValue(mb, v);
+            }
     }
 
     /// <summary>A spell as the game sends it: an object with the element's tag and a collider at the position.</summary>

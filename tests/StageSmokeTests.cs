@@ -1,3 +1,4 @@
+using System.Linq;
 using UnityEngine;
 using Xunit;
 
@@ -12,5 +13,19 @@ public class StageSmokeTests : SceneTest
         s.buttons.AttackButton();
         Host.Run(0.1f);
         Assert.NotNull(GameObject.Find("Ohuda(Clone)"));
+    }
+}
+
+public class EnemySmokeTests : SceneTest
+{
+    [Fact]
+    public void EnemyBuiltLikeItsPrefabTakesAThunderHit()
+    {
+        Stage.Build();
+        var enemy = Stage.Enemy<Enemy0>(new Vector3(5, 0, 0));
+        Host.Frame();
+        Stage.Spell("thunder", new Vector3(5, 0, 0));
+        Host.Frame();
+        Assert.Equal(0.5f, ((Transform)enemy.transform.Cast<Transform>().First()).Cast<Transform>().First().GetComponent<UnityEngine.UI.Slider>().value, 3);
     }
 }
