@@ -14,6 +14,7 @@ public abstract class SceneTest
     static SceneTest()
     {
         Environment.SetEnvironmentVariable("UNITY_PLAYERPREFS", Path.Combine(Path.GetTempPath(), "anima2d-tests-" + Environment.ProcessId, "playerprefs.json"));
+        Environment.SetEnvironmentVariable("RANKING_SERVER_FILE", Path.Combine(Path.GetTempPath(), "anima2d-tests-" + Environment.ProcessId, "ranking.json"));
     }
 
     protected SceneTest()
