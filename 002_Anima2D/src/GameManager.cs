@@ -366,6 +366,7 @@ public class GameManager : MonoBehaviour
     private void Start6()
     {
         CameraController.ClearCamera();
+        Boss5Camera.ClearCamera();
         int score = PlayerPrefs.GetInt("NOWSCORE", 0);
         PlayerPrefs.SetInt("NOWSCORE", score);
         PlayerPrefs.Save();
