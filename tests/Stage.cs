@@ -132,6 +132,15 @@ public class Stage
             }
     }
 
+    /// <summary>How many live scene objects have the name.</summary>
+    public static int Count(string name)
+    {
+        var found = new System.Collections.Generic.List<GameObject>();
+        for (GameObject go; (go = GameObject.Find(name)) != null; found.Add(go)) go.name += "#";
+        foreach (GameObject go in found) go.name = name;
+        return found.Count;
+    }
+
     /// <summary>A spell as the game sends it: an object with the element's tag and a collider at the position.</summary>
     public static GameObject Spell(string tag, Vector3 position)
     {
