@@ -64,13 +64,13 @@ public class Enemy3Controller : MonoBehaviour
         {
             if (!frozen)
             {
-                delta += Time.deltaTime;
+                attackdelta += Time.deltaTime;
 
                 // One attack each time more than 3 seconds of unfrozen time pass, so the third
                 // lands at about 9 seconds.
-                if (delta > 3)
+                if (attackdelta > 3)
                 {
-                    delta = 0;
+                    attackdelta = 0;
                     GameObject attack = Instantiate(attackPrefab[0]);
                     attack.transform.position = new Vector3(transform.position.x,
                         transform.position.y, 0);
