@@ -39,7 +39,7 @@ public class EnemyTests : SceneTest
         return Bar(e).value;
     }
 
-    /// <summary>Asserts the enemy moves by step in a second.</summary>
+    /// <summary>Asserts the enemy moves by (dx, dy) in a second.</summary>
     internal static void Moves(Component e, float dx, float dy)
     {
         Vector3 p = e.transform.position;
