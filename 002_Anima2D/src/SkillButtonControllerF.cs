@@ -399,22 +399,21 @@ public class SkillButtonControllerF : SkillGetManagerF
                 skill10.interactable = true;
                 sp9.GetComponent<Text>().text = master;
             }
-            // Node 10 opens nodes 11, 15 and 17, with line14 and line16 filled.
+            // Node 10 opens node 17 through line16; node 11 opens node 15 through line14.
             if (skill10ok == 1)
             {
-                line14.GetComponent<Image>().fillAmount = 1;
                 line16.GetComponent<Image>().fillAmount = 1;
                 skill10.interactable = true;
-                skill11.interactable = true;
-                skill15.interactable = true;
                 skill17.interactable = true;
                 sp10.GetComponent<Text>().text = master;
             }
             if (skill11ok == 1)
             {
                 line11.GetComponent<Image>().fillAmount = 1;
+                line14.GetComponent<Image>().fillAmount = 1;
                 skill11.interactable = true;
                 skill12.interactable = true;
+                skill15.interactable = true;
                 sp11.GetComponent<Text>().text = master;
             }
             if (skill12ok == 1)
@@ -433,7 +432,9 @@ public class SkillButtonControllerF : SkillGetManagerF
             }
             if (skill14ok == 1)
             {
+                line21.GetComponent<Image>().fillAmount = 1;
                 skill14.interactable = true;
+                skill22.interactable = true;
                 sp14.GetComponent<Text>().text = master;
             }
             if (skill15ok == 1)
@@ -464,9 +465,9 @@ public class SkillButtonControllerF : SkillGetManagerF
             }
             if (skill19ok == 1)
             {
-                line19.GetComponent<Image>().fillAmount = 1;
+                line25.GetComponent<Image>().fillAmount = 1;
                 skill19.interactable = true;
-                skill20.interactable = true;
+                skill26.interactable = true;
                 sp19.GetComponent<Text>().text = master;
             }
             if (skill20ok == 1)
@@ -611,19 +612,18 @@ public class SkillButtonControllerF : SkillGetManagerF
             }
             if (skill10ok == 1)
             {
-                line14.GetComponent<Image>().fillAmount = 1;
                 line16.GetComponent<Image>().fillAmount = 1;
                 skill10.interactable = true;
-                skill11.interactable = true;
-                skill15.interactable = true;
                 skill17.interactable = true;
                 sp10.GetComponent<Text>().text = "Mastered";
             }
             if (skill11ok == 1)
             {
                 line11.GetComponent<Image>().fillAmount = 1;
+                line14.GetComponent<Image>().fillAmount = 1;
                 skill11.interactable = true;
                 skill12.interactable = true;
+                skill15.interactable = true;
                 sp11.GetComponent<Text>().text = "Mastered";
             }
             if (skill12ok == 1)
@@ -642,7 +642,9 @@ public class SkillButtonControllerF : SkillGetManagerF
             }
             if (skill14ok == 1)
             {
+                line21.GetComponent<Image>().fillAmount = 1;
                 skill14.interactable = true;
+                skill22.interactable = true;
                 sp14.GetComponent<Text>().text = "Mastered";
             }
             if (skill15ok == 1)
@@ -673,9 +675,9 @@ public class SkillButtonControllerF : SkillGetManagerF
             }
             if (skill19ok == 1)
             {
-                line19.GetComponent<Image>().fillAmount = 1;
+                line25.GetComponent<Image>().fillAmount = 1;
                 skill19.interactable = true;
-                skill20.interactable = true;
+                skill26.interactable = true;
                 sp19.GetComponent<Text>().text = "Mastered";
             }
             if (skill20ok == 1)
@@ -1919,7 +1921,7 @@ public class SkillButtonControllerF : SkillGetManagerF
 
             skill14ok = 1;
 
-            YourSkillPoint.SkillPointChange(20);
+            YourSkillPoint.SkillPointChange(25);
             PlayerPrefs.SetInt("SKILL14F", 1);
             PlayerPrefs.Save();
         }
@@ -1992,6 +1994,7 @@ public class SkillButtonControllerF : SkillGetManagerF
             Class1.SkillUp("BLOOD", 0.1f);
 
             // Node 19 opens node 26 through line25.
+            sp19.GetComponent<Text>().text = master;
             line25.GetComponent<Image>().fillAmount = 1;
             skill26.interactable = true;
             skillinfo.GetComponent<Text>().text = baup + ms;

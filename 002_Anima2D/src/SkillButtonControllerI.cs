@@ -379,22 +379,20 @@ public class SkillButtonControllerI : SkillGetManagerI
                 skill10.interactable = true;
                 sp9.GetComponent<Text>().text = master;
             }
-            // Skill 10 opens two branches here: line14 leading to skill15 and line16 leading to
-            // skill17.
+            // Skill 10 opens skill17 through line16; skill 11 opens skill15 through line14.
             if (skill10ok == 1)
             {
-                line14.GetComponent<Image>().fillAmount = 1;
                 line16.GetComponent<Image>().fillAmount = 1;
-                skill11.interactable = true;
-                skill15.interactable = true;
                 skill17.interactable = true;
                 sp10.GetComponent<Text>().text = master;
             }
             if (skill11ok == 1)
             {
                 line11.GetComponent<Image>().fillAmount = 1;
+                line14.GetComponent<Image>().fillAmount = 1;
                 skill11.interactable = true;
                 skill12.interactable = true;
+                skill15.interactable = true;
                 sp11.GetComponent<Text>().text = master;
             }
             if (skill12ok == 1)
@@ -413,7 +411,9 @@ public class SkillButtonControllerI : SkillGetManagerI
             }
             if (skill14ok == 1)
             {
+                line21.GetComponent<Image>().fillAmount = 1;
                 skill14.interactable = true;
+                skill22.interactable = true;
                 sp14.GetComponent<Text>().text = master;
             }
             if (skill15ok == 1)
@@ -444,9 +444,9 @@ public class SkillButtonControllerI : SkillGetManagerI
             }
             if (skill19ok == 1)
             {
-                line19.GetComponent<Image>().fillAmount = 1;
+                line25.GetComponent<Image>().fillAmount = 1;
                 skill19.interactable = true;
-                skill20.interactable = true;
+                skill26.interactable = true;
                 sp19.GetComponent<Text>().text = master;
             }
             if (skill20ok == 1)
@@ -600,18 +600,17 @@ public class SkillButtonControllerI : SkillGetManagerI
             }
             if (skill10ok == 1)
             {
-                line14.GetComponent<Image>().fillAmount = 1;
                 line16.GetComponent<Image>().fillAmount = 1;
-                skill11.interactable = true;
-                skill15.interactable = true;
                 skill17.interactable = true;
                 sp10.GetComponent<Text>().text = "Mastered";
             }
             if (skill11ok == 1)
             {
                 line11.GetComponent<Image>().fillAmount = 1;
+                line14.GetComponent<Image>().fillAmount = 1;
                 skill11.interactable = true;
                 skill12.interactable = true;
+                skill15.interactable = true;
                 sp11.GetComponent<Text>().text = "Mastered";
             }
             if (skill12ok == 1)
@@ -630,7 +629,9 @@ public class SkillButtonControllerI : SkillGetManagerI
             }
             if (skill14ok == 1)
             {
+                line21.GetComponent<Image>().fillAmount = 1;
                 skill14.interactable = true;
+                skill22.interactable = true;
                 sp14.GetComponent<Text>().text = "Mastered";
             }
             if (skill15ok == 1)
@@ -661,9 +662,9 @@ public class SkillButtonControllerI : SkillGetManagerI
             }
             if (skill19ok == 1)
             {
-                line19.GetComponent<Image>().fillAmount = 1;
+                line25.GetComponent<Image>().fillAmount = 1;
                 skill19.interactable = true;
-                skill20.interactable = true;
+                skill26.interactable = true;
                 sp19.GetComponent<Text>().text = "Mastered";
             }
             if (skill20ok == 1)
@@ -1535,7 +1536,7 @@ public class SkillButtonControllerI : SkillGetManagerI
     }
     void Skill29Click()
     {   
-        if (YourSkillPoint.CanMaster(40))
+        if (YourSkillPoint.CanMaster(45))
         {
             skillinfo.GetComponent<Text>().text = p + "↑";
             number = 29;
@@ -1737,7 +1738,7 @@ public class SkillButtonControllerI : SkillGetManagerI
 
             sp10.GetComponent<Text>().text = master;
             // On learning, only line16 and skill17 are opened here. The line14 and skill15 link is
-            // filled when skill 11 is learned. On reload, Start fills both from skill10ok.
+            // filled when skill 11 is learned, and Start restores them the same way.
             line16.GetComponent<Image>().fillAmount = 1;
             skill17.interactable = true;
             skillinfo.GetComponent<Text>().text = atksp + tyuappu;
@@ -1876,8 +1877,8 @@ public class SkillButtonControllerI : SkillGetManagerI
         if (number == 19)
         {
             SkillLevelUp.Class1.SkillUp("POISON", 1);
-            // Skill 19 opens skill26 via line25 and appends ms. Its status text is not relabelled
-            // in this branch.
+            // Skill 19 opens skill26 via line25 and appends ms.
+            sp19.GetComponent<Text>().text = master;
             line25.GetComponent<Image>().fillAmount = 1;
             skill26.interactable = true;
             skillinfo.GetComponent<Text>().text = pup + ms;
@@ -2009,8 +2010,7 @@ public class SkillButtonControllerI : SkillGetManagerI
             skillinfo.GetComponent<Text>().text = pup;
             Debug.Log("スキル29を習得した");
             skill29ok = 1;
-            // Spends 45, while Skill29Click checks CanMaster(40). The check and the spend differ
-            // by 5 here.
+            // Spends 45, matching the CanMaster(45) check in Skill29Click.
             YourSkillPoint.SkillPointChange(45);
             PlayerPrefs.SetInt("SKILL29I", 1);
             PlayerPrefs.Save();

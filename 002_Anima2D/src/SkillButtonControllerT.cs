@@ -425,15 +425,11 @@ public class SkillButtonControllerT : SkillGetManagerT
                 sp9.GetComponent<Text>().text = master;
             }
 
-            // On restore, skill 10 fills line14 and line16 and unlocks skills 11, 15 and 17.
-            // Learning skill 10 in MasterClick fills only line16 and skill 17. Skill 15 and line14
-            // are opened there by learning skill 11.
+            // Skill 10 fills line16 and unlocks skill 17, as learning it does. Skill 15 and line14
+            // belong to skill 11.
             if (skill10ok == 1)
             {
-                line14.GetComponent<Image>().fillAmount = 1;
                 line16.GetComponent<Image>().fillAmount = 1;
-                skill11.interactable = true;
-                skill15.interactable = true;
                 skill17.interactable = true;
                 sp10.GetComponent<Text>().text = master;
             }
@@ -441,8 +437,10 @@ public class SkillButtonControllerT : SkillGetManagerT
             if (skill11ok == 1)
             {
                 line11.GetComponent<Image>().fillAmount = 1;
+                line14.GetComponent<Image>().fillAmount = 1;
                 skill11.interactable = true;
                 skill12.interactable = true;
+                skill15.interactable = true;
                 sp11.GetComponent<Text>().text = master;
             }
 
@@ -461,10 +459,13 @@ public class SkillButtonControllerT : SkillGetManagerT
                 sp13.GetComponent<Text>().text = master;
             }
 
-            // Skills 14, 16, 25 and 29 are leaves. Each only re-enables its own button and label.
+            // Skill 14 opens skill 22 through line21. Skills 16, 25 and 29 are leaves; each only
+            // re-enables its own button and label.
             if (skill14ok == 1)
             {
+                line21.GetComponent<Image>().fillAmount = 1;
                 skill14.interactable = true;
+                skill22.interactable = true;
                 sp14.GetComponent<Text>().text = master;
             }
 
@@ -500,9 +501,9 @@ public class SkillButtonControllerT : SkillGetManagerT
 
             if (skill19ok == 1)
             {
-                line19.GetComponent<Image>().fillAmount = 1;
+                line25.GetComponent<Image>().fillAmount = 1;
                 skill19.interactable = true;
-                skill20.interactable = true;
+                skill26.interactable = true;
                 sp19.GetComponent<Text>().text = master;
             }
 
@@ -680,10 +681,7 @@ public class SkillButtonControllerT : SkillGetManagerT
 
             if (skill10ok == 1)
             {
-                line14.GetComponent<Image>().fillAmount = 1;
                 line16.GetComponent<Image>().fillAmount = 1;
-                skill11.interactable = true;
-                skill15.interactable = true;
                 skill17.interactable = true;
                 sp10.GetComponent<Text>().text = "Mastered";
             }
@@ -691,8 +689,10 @@ public class SkillButtonControllerT : SkillGetManagerT
             if (skill11ok == 1)
             {
                 line11.GetComponent<Image>().fillAmount = 1;
+                line14.GetComponent<Image>().fillAmount = 1;
                 skill11.interactable = true;
                 skill12.interactable = true;
+                skill15.interactable = true;
                 sp11.GetComponent<Text>().text = "Mastered";
             }
 
@@ -713,7 +713,9 @@ public class SkillButtonControllerT : SkillGetManagerT
 
             if (skill14ok == 1)
             {
+                line21.GetComponent<Image>().fillAmount = 1;
                 skill14.interactable = true;
+                skill22.interactable = true;
                 sp14.GetComponent<Text>().text = "Mastered";
             }
 
@@ -749,9 +751,9 @@ public class SkillButtonControllerT : SkillGetManagerT
 
             if (skill19ok == 1)
             {
-                line19.GetComponent<Image>().fillAmount = 1;
+                line25.GetComponent<Image>().fillAmount = 1;
                 skill19.interactable = true;
-                skill20.interactable = true;
+                skill26.interactable = true;
                 sp19.GetComponent<Text>().text = "Mastered";
             }
 
@@ -2033,6 +2035,7 @@ protected override void OnClick(string objectName)
         {
             SkillLevelUp.Class1.SkillUp("SPARKING", 1);
             // Skill 19 reaches the MASTER tier through line25 into skill 26.
+            sp19.GetComponent<Text>().text = master;
             line25.GetComponent<Image>().fillAmount = 1;
             skill26.interactable = true;
             skillinfo.GetComponent<UnityEngine.UI.Text>().text = dsup + ms;
