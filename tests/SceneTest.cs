@@ -26,7 +26,7 @@ public abstract class SceneTest
     }
 
     /// <summary>A new scene object with the components of the given types.</summary>
-    protected static GameObject Make(string name, params Type[] components)
+    internal static GameObject Make(string name, params Type[] components)
     {
         var go = new GameObject(name);
         foreach (Type t in components) go.AddComponent(t);

@@ -27,27 +27,20 @@ public class Stage
         return go;
     }
 
-    static GameObject Obj(string name, params Type[] components)
-    {
-        var go = new GameObject(name);
-        foreach (Type t in components) go.AddComponent(t);
-        return go;
-    }
-
     /// <summary>Builds the stage; nowstage is GameManager's stage number, bossmode ScoreManager's.</summary>
     public static Stage Build(int nowstage = 1, int bossmode = 0)
     {
         var s = new Stage();
-        s.camera = Obj("Main Camera", typeof(Camera), typeof(CameraController));
+        s.camera = SceneTest.Make("Main Camera", typeof(Camera), typeof(CameraController));
         s.camera.tag = "MainCamera";
-        s.settings = Obj("PlayerSetthings", typeof(PlayerSetthings)).GetComponent<PlayerSetthings>();
+        s.settings = SceneTest.Make("PlayerSetthings", typeof(PlayerSetthings)).GetComponent<PlayerSetthings>();
         s.settings.ChainPrefab = Prefab("Chain", typeof(CircleCollider2D));
         s.settings.ChainPrefab.tag = "chaining";
-        GameObject sm = Obj("SoundManager", Enumerable.Repeat(typeof(AudioSource), 9).Append(typeof(SoundManager)).ToArray());
+        GameObject sm = SceneTest.Make("SoundManager", Enumerable.Repeat(typeof(AudioSource), 9).Append(typeof(SoundManager)).ToArray());
         s.sounds = sm.GetComponents<AudioSource>();
-        GameObject bgm = Obj("BGMController", typeof(AudioSource), typeof(AudioSource), typeof(AudioSource), typeof(BGMController));
+        GameObject bgm = SceneTest.Make("BGMController", typeof(AudioSource), typeof(AudioSource), typeof(AudioSource), typeof(BGMController));
         s.bgm = bgm.GetComponents<AudioSource>();
-        Obj("Arisa");
+        SceneTest.Make("Arisa");
 
         GameObject talisman = Prefab("Ohuda", typeof(SpriteRenderer), typeof(CircleCollider2D), typeof(Ohuda));
         var ohuda = talisman.GetComponent<Ohuda>();
@@ -55,7 +48,7 @@ public class Stage
         ohuda.iceparticle = Prefab("IceParticle");
         ohuda.thunderparticle = Prefab("ThunderParticle");
 
-        s.player = Obj("Player", typeof(Rigidbody2D), typeof(Animator), typeof(AudioSource), typeof(BoxCollider2D));
+        s.player = SceneTest.Make("Player", typeof(Rigidbody2D), typeof(Animator), typeof(AudioSource), typeof(BoxCollider2D));
         s.player.tag = "Player";
         s.controller = s.player.AddComponent<PlayerController>();
         s.controller.rigid2D = s.player.GetComponent<Rigidbody2D>();
@@ -65,30 +58,30 @@ public class Stage
         s.controller.attackPrefab = new[] { Prefab("FireAttack"), Prefab("IceAttack"), Prefab("ThunderAttack") };
         s.controller.firearrow = Enumerable.Range(0, 8).Select(i => Prefab("FireArrow" + i)).ToArray();
         s.controller.sparkingPrefab = Prefab("SparkingBlast");
-        s.controller.AttackButton = Obj("AttackButton", typeof(Button)).GetComponent<Button>();
-        s.buttons = Obj("Controller", typeof(Controller)).GetComponent<Controller>();
+        s.controller.AttackButton = SceneTest.Make("AttackButton", typeof(Button)).GetComponent<Button>();
+        s.buttons = SceneTest.Make("Controller", typeof(Controller)).GetComponent<Controller>();
 
-        s.gameManagerObject = Obj("GameManager", typeof(AudioSource), typeof(GameManager));
+        s.gameManagerObject = SceneTest.Make("GameManager", typeof(AudioSource), typeof(GameManager));
         s.gameManager = s.gameManagerObject.GetComponent<GameManager>();
-        s.gameManager.hpGage = Obj("HPGage", typeof(Image));
-        s.gameManager.GageFrame = Obj("GageFrame", typeof(Image));
+        s.gameManager.hpGage = SceneTest.Make("HPGage", typeof(Image));
+        s.gameManager.GageFrame = SceneTest.Make("GageFrame", typeof(Image));
         s.gameManager.Damaged = Prefab("Damaged");
         s.gameManager.BloodPrefab = Prefab("Blood");
         s.gameManager.ScapeGoatPrefab = Prefab("ScapeGoat");
         s.gameManager.ScapeGroundPrefab = Prefab("ScapeGround");
-        s.gameManager.ClearText = Obj("ClearText", typeof(Text));
+        s.gameManager.ClearText = SceneTest.Make("ClearText", typeof(Text));
         s.gameManager.ClearWarpPrefab = Prefab("ClearWarp");
         s.gameManager.ClearWindPrefab = Prefab("ClearWind");
         s.gameManager.animator = s.controller.animator;
-        s.gameManager.buttons = new[] { s.controller.AttackButton, Obj("JumpButton", typeof(Button)).GetComponent<Button>() };
+        s.gameManager.buttons = new[] { s.controller.AttackButton, SceneTest.Make("JumpButton", typeof(Button)).GetComponent<Button>() };
         s.gameManager.nowstage = nowstage;
 
-        s.score = Obj("ScoreManager", typeof(AudioSource), typeof(ScoreManager)).GetComponent<ScoreManager>();
-        s.score.gamescore = Obj("Score", typeof(Text));
-        s.score.gametimer = Obj("Timer", typeof(Text));
+        s.score = SceneTest.Make("ScoreManager", typeof(AudioSource), typeof(ScoreManager)).GetComponent<ScoreManager>();
+        s.score.gamescore = SceneTest.Make("Score", typeof(Text));
+        s.score.gametimer = SceneTest.Make("Timer", typeof(Text));
         s.score.bossmode = bossmode;
-        s.exp = Obj("EXPManager", typeof(AudioSource), typeof(Slider), typeof(EXPManager)).GetComponent<EXPManager>();
-        s.exp.LEVEL = Obj("Level", typeof(Text));
+        s.exp = SceneTest.Make("EXPManager", typeof(AudioSource), typeof(Slider), typeof(EXPManager)).GetComponent<EXPManager>();
+        s.exp.LEVEL = SceneTest.Make("Level", typeof(Text));
         s.exp.effect = Prefab("LevelUpEffect");
         return s;
     }
@@ -100,12 +93,12 @@ public class Stage
     /// </summary>
     public static T Enemy<T>(Vector3 position, string name = null) where T : MonoBehaviour
     {
-        GameObject go = Obj(name ?? typeof(T).Name, typeof(SpriteRenderer), typeof(Animator), typeof(AudioSource), typeof(BoxCollider2D));
+        GameObject go = SceneTest.Make(name ?? typeof(T).Name, typeof(SpriteRenderer), typeof(Animator), typeof(AudioSource), typeof(BoxCollider2D));
         go.tag = "Enemy";
         go.transform.position = position;
-        GameObject canvas = Obj("Canvas", typeof(Canvas));
+        GameObject canvas = SceneTest.Make("Canvas", typeof(Canvas));
         canvas.transform.parent = go.transform;
-        Obj("Slider", typeof(Slider)).transform.parent = canvas.transform;
+        SceneTest.Make("Slider", typeof(Slider)).transform.parent = canvas.transform;
         T enemy = go.AddComponent<T>();
         Fill(enemy);
         return enemy;
@@ -144,7 +137,7 @@ public class Stage
     /// <summary>A spell as the game sends it: an object with the element's tag and a collider at the position.</summary>
     public static GameObject Spell(string tag, Vector3 position)
     {
-        GameObject go = Obj(tag + "Spell", typeof(CircleCollider2D));
+        GameObject go = SceneTest.Make(tag + "Spell", typeof(CircleCollider2D));
         go.tag = tag;
         go.transform.position = position;
         return go;
