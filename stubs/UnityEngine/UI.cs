@@ -39,14 +39,13 @@ namespace UnityEngine.UI
         public string text = "";
     }
 
-    /// <summary>value is kept between minValue and maxValue, as in Unity.</summary>
+    /// <summary>value is kept between 0 and maxValue, as in Unity.</summary>
     public class Slider : Selectable
     {
-        float min, max = 1, current;
+        float max = 1, current;
 
-        public float minValue { get { return min; } set { min = value; this.value = current; } }
         public float maxValue { get { return max; } set { max = value; this.value = current; } }
-        public float value { get { return current; } set { current = value < min ? min : value > max ? max : value; } }
+        public float value { get { return current; } set { current = value < 0 ? 0 : value > max ? max : value; } }
     }
 }
 
