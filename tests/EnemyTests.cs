@@ -190,6 +190,9 @@ public class EnemyTests : SceneTest
         var e = Enemy<Mimic>(10, 2);
         e.hp = 10;
         e.exp = 300;
+        e.attackPrefab[1] = Stage.Prefab("Beam", typeof(CircleCollider2D), typeof(BeamBorn));
+        e.attackPrefab[1].GetComponent<CircleCollider2D>().radius = 3;
+        e.attackPrefab[1].GetComponent<BeamBorn>().attackdamage = 2;
         Moves(e, -0.4f, -0.6f);
         Host.Run(5.9f);
         Assert.Null(GameObject.Find("attackPrefab0(Clone)"));
@@ -198,9 +201,14 @@ public class EnemyTests : SceneTest
         Host.Run(3);
         Assert.Null(GameObject.Find("attackPrefab0(Clone)"));
         Host.Run(4.8f);
-        Assert.Null(GameObject.Find("attackPrefab1(Clone)"));
+        Assert.Null(GameObject.Find("Beam(Clone)"));
+        // The beam is made over the player, who is out of the mimic's reach, and hits at once.
+        S.player.transform.position = e.transform.position - new Vector3(2.5f, 0, 0);
         Host.Run(0.2f);
-        Assert.NotNull(GameObject.Find("attackPrefab1(Clone)"));
+        Assert.NotNull(GameObject.Find("Beam(Clone)"));
+        Assert.Equal(0.8f, Gauge, 3);
+        Still();
+        Host.Run(4);
         Fight(e, 1.5f, 300, 1.5f);
     }
 }

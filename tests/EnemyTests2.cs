@@ -114,13 +114,15 @@ public class EnemyTests2 : SceneTest
         e.attackdamage = 1;
         e.attackPrefab[0] = Stage.Prefab("Blade", typeof(CircleCollider2D), typeof(DeathscytheAttack));
         e.attackPrefab[0].GetComponent<DeathscytheAttack>().attackdamage = 2;
+        e.attackPrefab[0].GetComponent<CircleCollider2D>().radius = 2.5f;
         Host.Frame();
         Assert.Equal(4.99f, e.transform.position.x, 4);
         Host.Run(1.9f);
         Assert.Null(GameObject.Find("Blade(Clone)"));
+        // The blade is made over the player, who is out of the scythe's reach, and hits at once.
+        s.player.transform.position = e.transform.position - new Vector3(3, 0, 0);
         Host.Run(0.2f);
         Assert.NotNull(GameObject.Find("Blade(Clone)"));
-        Host.Run(0.2f);
         Assert.Equal(0.8f, s.gameManager.hpGage.GetComponent<Image>().fillAmount, 3);
         Assert.True(s.player.GetComponent<Rigidbody2D>().velocity.x < 0);
 

@@ -140,12 +140,7 @@ namespace UnityEngine
             now += Time.deltaTime;
             Time.time = (float)now;
             // 1. pending Starts
-            foreach (MonoBehaviour mb in Behaviours())
-                if (Alive(mb) && mb.enabled && !mb.started)
-                {
-                    mb.started = true;
-                    if (Call(mb, "Start") is IEnumerator routine && routine.MoveNext()) coroutines.Add((mb, routine, frame));
-                }
+            Starts();
             // 2. Update
             foreach (MonoBehaviour mb in Behaviours())
                 if (Alive(mb) && mb.enabled && mb.started) Call(mb, "Update");
@@ -156,7 +151,8 @@ namespace UnityEngine
             foreach (GameObject go in LiveObjects().ToList())
                 foreach (Rigidbody2D rb in go.GetComponents<Rigidbody2D>())
                     go.transform.position += (Vector3)rb.velocity * Time.deltaTime;
-            // 5. trigger messages
+            // 5. trigger messages, after the Starts of objects made this frame
+            Starts();
             Triggers();
             // 6. due Invokes and Destroys
             foreach (var inv in invokes.Where(i => i.due <= now + 1e-6).OrderBy(i => i.due).ToList())
@@ -180,6 +176,16 @@ namespace UnityEngine
                 sceneName = name;
                 Host.sceneLoaded?.Invoke(name);
             }
+        }
+
+        static void Starts()
+        {
+            foreach (MonoBehaviour mb in Behaviours())
+                if (Alive(mb) && mb.enabled && !mb.started)
+                {
+                    mb.started = true;
+                    if (Call(mb, "Start") is IEnumerator routine && routine.MoveNext()) coroutines.Add((mb, routine, frame));
+                }
         }
 
         internal static void Kill(GameObject go)

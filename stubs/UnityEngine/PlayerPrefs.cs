@@ -1,5 +1,5 @@
-// A plain stand-in for the Unity engine: PlayerPrefs. Each key keeps its type, as in Unity. Save
-// writes a file whose place the environment variable UNITY_PLAYERPREFS gives.
+// A plain stand-in for the Unity engine: PlayerPrefs. Each key keeps its type, as in Unity. Save,
+// and the end of the program, write a file whose place the environment variable UNITY_PLAYERPREFS gives.
 using System;
 using System.Collections.Generic;
 using System.Globalization;
@@ -28,6 +28,8 @@ namespace UnityEngine
             {
                 if (prefs != null) return prefs;
                 prefs = new Dictionary<string, object>();
+                // Unity writes PlayerPrefs to disk when the application quits.
+                AppDomain.CurrentDomain.ProcessExit += (sender, e) => Save();
                 if (File.Exists(FilePath))
                     foreach (var kv in JsonSerializer.Deserialize<Dictionary<string, string>>(File.ReadAllText(FilePath)))
                     {
