@@ -139,6 +139,18 @@ public class PlayerTests : SceneTest
         Assert.Equal(("Start2", 2), (Scene, PlayerPrefs.GetInt("NOW_ZANKI")));
     }
 
+    /// <summary>A potion of heal that the game's Killed effect drops on the player, and two frames to drink it.</summary>
+    static void Drink(Stage s, float heal)
+    {
+        GameObject potion = Stage.Prefab("Potion", typeof(CircleCollider2D), typeof(Portion));
+        potion.GetComponent<Portion>().heal = heal;
+        Killed killed = Make("Killed", typeof(Killed)).GetComponent<Killed>();
+        killed.portion = killed.portion2 = killed.portion3 = potion;
+        killed.transform.position = s.player.transform.position;
+        Random.InitState(12);
+        Host.Run(2 / 60f);
+    }
+
     [Fact]
     public void ScapeGoatMovesThePlayerBloodNeverKillsAndPotionsStopAtFullHp()
     {
@@ -156,10 +168,11 @@ public class PlayerTests : SceneTest
         Host.Frame();
         Assert.Equal(0.0005f, gauge.fillAmount, 5);
         Assert.False(s.controller.animator.GetBool("DeathTrigger"));
-        s.gameManager.LifePortion(1);
-        Host.Frame();
+        Drink(s, 1);
         Assert.Equal(0.5005f, gauge.fillAmount, 4);
-        s.gameManager.LifePortion(5);
+        Assert.Equal(1, s.sounds[8].playCount);
+        Assert.Null(GameObject.Find("Potion(Clone)"));
+        Drink(s, 5);
         s.gameManager.BloodDamage(0.5f);
         Host.Frame();
         Assert.Equal(0.75f, gauge.fillAmount, 4);

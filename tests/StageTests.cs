@@ -110,7 +110,7 @@ public class StageTests : SceneTest
         var box = Make("OneUpMaker", typeof(BoxCollider2D), typeof(OneUpMaker)).GetComponent<OneUpMaker>();
         box.transform.position = new Vector3(5, 0, 0);
         box.MakePrefab = Stage.Prefab("Make");
-        box.PortionPrefab = Stage.Prefab("Potion");
+        box.PortionPrefab = Stage.Prefab("Potion", typeof(CircleCollider2D), typeof(Portion));
         box.apple = Stage.Prefab("Apple", typeof(SpriteRenderer), typeof(AudioSource), typeof(BoxCollider2D), typeof(Apple));
         Host.Frame();
         s.player.transform.position = new Vector3(5, 0, 0);
