@@ -85,6 +85,7 @@ public class SkillTreeTests : SceneTest
         t.Click(t.master);
         Host.Frame();
         Assert.Equal("SP:0", t.sp.text);
+        Assert.Equal(0, PlayerPrefs.GetInt("SKILL_POINT"));
         Assert.Equal(after, PlayerPrefs.GetFloat(stat), 4);
         Assert.Equal(1, PlayerPrefs.GetInt("SKILL0" + Sfx[kind]));
         Assert.Equal(message, t.info.text);

@@ -3,7 +3,7 @@ using UnityEngine.UI;
 
 /// <summary>
 /// Skill-point label of the skill-tree screen. The points are static, so the tree controllers
-/// check and spend them without a reference to this object; SaveSP writes them back.
+/// check and spend them without a reference to this object; each spend is saved at once.
 /// </summary>
 public class YourSkillPoint : MonoBehaviour
 {
@@ -30,6 +30,8 @@ public class YourSkillPoint : MonoBehaviour
     public static void SkillPointChange(int cost)
     {
         skillpoint -= cost;
+        // Written at once, as the controllers save each learned skill.
+        SaveSP();
     }
 
     public static void SaveSP()
