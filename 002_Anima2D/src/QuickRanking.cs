@@ -1,5 +1,4 @@
 using System;
-using System.Collections.Generic;
 using UnityEngine;
 
 /// <summary>
@@ -36,15 +35,11 @@ public class QuickRanking : SingletonMonoBehaviour<QuickRanking>
     /// <summary>The top scores, one line each: rank, name and score.</summary>
     public string GetRankingByText()
     {
-        var rankingDataList = new List<RankingData>();
+        string text = "";
+        int rankNum = 0;
         foreach (RankingServer.Row row in RankingServer.Top(RANKING_LENGTH))
         {
-            rankingDataList.Add(new RankingData(rankingDataList.Count + 1, row.name, row.score, row.objectId));
-        }
-
-        string text = "";
-        foreach (RankingData data in rankingDataList)
-        {
+            var data = new RankingData(++rankNum, row.name, row.score, row.objectId);
             text += data.rankNum + ". " + data.name + " : " + data.score + "\n";
         }
         return text;
