@@ -117,7 +117,6 @@ public class EnemyRuleTests : SceneTest
 
         Status("CHAINING", 8);
         Assert.Equal(25, Hit(m, "chaining"), 3);
-        Host.Frame();
         Assert.Equal(2, All("Chain(Clone)").Count(c => Math.Abs(c.transform.position.x - m.transform.position.x) < 0.1));
     }
 

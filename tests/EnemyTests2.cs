@@ -214,6 +214,6 @@ public class EnemyTests2 : SceneTest
         s.settings.StatusUpdate();
         Hit("ice", d);
         Host.Run(1);
-        Assert.Equal(88, d.hp, 3);
+        Assert.Equal(87.9f, d.hp, 3);
     }
 }

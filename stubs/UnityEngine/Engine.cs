@@ -141,20 +141,19 @@ namespace UnityEngine
             Time.time = (float)now;
             // 1. pending Starts
             Starts();
-            // 2. Update
-            foreach (MonoBehaviour mb in Behaviours())
-                if (Alive(mb) && mb.enabled && mb.started) Call(mb, "Update");
-            // 3. coroutines, from the frame after they began
-            foreach (var co in coroutines.ToArray())
-                if (!Alive(co.owner) || co.frame < frame && !co.routine.MoveNext()) coroutines.Remove(co);
-            // 4. rigidbodies
+            // 2. the physics step: rigidbodies, then the trigger messages
             foreach (GameObject go in LiveObjects().ToList())
                 foreach (Rigidbody2D rb in go.GetComponents<Rigidbody2D>())
                     go.transform.position += (Vector3)rb.velocity * Time.deltaTime;
-            // 5. trigger messages, after the Starts of objects made this frame
-            Starts();
             Triggers();
-            // 6. due Invokes and Destroys
+            // 3. Update, after the Starts of objects made by the trigger messages
+            Starts();
+            foreach (MonoBehaviour mb in Behaviours())
+                if (Alive(mb) && mb.enabled && mb.started) Call(mb, "Update");
+            // 4. coroutines, from the frame after they began
+            foreach (var co in coroutines.ToArray())
+                if (!Alive(co.owner) || co.frame < frame && !co.routine.MoveNext()) coroutines.Remove(co);
+            // 5. due Invokes and Destroys
             foreach (var inv in invokes.Where(i => i.due <= now + 1e-6).OrderBy(i => i.due).ToList())
             {
                 invokes.Remove(inv);
@@ -167,7 +166,7 @@ namespace UnityEngine
                 else if (d.target is Component c && !(c is Transform)) c.destroyed = true;
             }
             Input.EndFrame();
-            // 7. a pending scene load
+            // 6. a pending scene load
             if (pendingScene != null)
             {
                 string name = pendingScene;
@@ -178,14 +177,16 @@ namespace UnityEngine
             }
         }
 
+        /// <summary>Runs the pending Starts, and those of the objects that they make.</summary>
         static void Starts()
         {
-            foreach (MonoBehaviour mb in Behaviours())
-                if (Alive(mb) && mb.enabled && !mb.started)
-                {
-                    mb.started = true;
-                    if (Call(mb, "Start") is IEnumerator routine && routine.MoveNext()) coroutines.Add((mb, routine, frame));
-                }
+            for (List<MonoBehaviour> pending; (pending = Behaviours().Where(mb => Alive(mb) && mb.enabled && !mb.started).ToList()).Count > 0;)
+                foreach (MonoBehaviour mb in pending)
+                    if (Alive(mb) && mb.enabled && !mb.started)
+                    {
+                        mb.started = true;
+                        if (Call(mb, "Start") is IEnumerator routine && routine.MoveNext()) coroutines.Add((mb, routine, frame));
+                    }
         }
 
         internal static void Kill(GameObject go)
