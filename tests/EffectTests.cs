@@ -75,6 +75,12 @@ public class EffectTests : SceneTest
         Assert.Equal(warp.position, wing.position);
         Vector3 turned = GameObject.Find("Rotator").transform.rotation * Vector3.right;
         Assert.True(Vector3.Distance(turned, Quaternion.Euler(0, 0, 67 * 1.5f) * Vector3.right) < 0.01f);
+
+        Transform talisman = Make("Ohuda").transform, tracer = Make("Line3", typeof(LightningLine)).transform;
+        tracer.GetComponent<LightningLine>().posflag = 1;
+        talisman.position = new Vector3(-3, 5, 0);
+        Host.Frame();
+        Assert.Equal(new Vector3(-3, 5, 0), tracer.position);
     }
 
     [Fact]

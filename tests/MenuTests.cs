@@ -103,7 +103,9 @@ public class MenuTests : SceneTest
     {
         PlayerPrefs.SetInt("PLAYER_LEVEL", 4);
         PlayerPrefs.SetInt("EXP", 30);
+        PlayerPrefs.SetInt("MAISU", 3);
         Button[] b = SelectWay(out SelectWayButton sel);
+        Assert.Equal((3, 3, 1), (PlayerPrefs.GetInt("ZANKI"), PlayerPrefs.GetInt("NOW_ZANKI"), PlayerPrefs.GetInt("MAISU")));
         Assert.Equal((1f, 1.5f, 1, 0), (PlayerPrefs.GetFloat("PLAYER_HP"), PlayerPrefs.GetFloat("MAGIC_DAMAGE"), PlayerPrefs.GetInt("PLAYER_LEVEL"), PlayerPrefs.GetInt("EXP", -1)));
         sel.BackButton();
         Host.Frame();

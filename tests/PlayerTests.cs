@@ -125,6 +125,10 @@ public class PlayerTests : SceneTest
         Assert.Equal(0.7f, gauge.fillAmount, 2);
         Host.Run(1);
         Assert.Equal(0.7f + 61 * 0.0002f, gauge.fillAmount, 3);
+        Host.Run(30);
+        s.gameManager.DecreaseHp(3, -1);
+        Host.Frame();
+        Assert.Equal(0.7f, gauge.fillAmount, 3);
 
         s.controller.rigid2D.velocity = Vector2.zero;
         s.player.transform.position = new Vector3(0, -11, 0);
@@ -233,11 +237,17 @@ public class PlayerTests : SceneTest
     }
 
     [Fact]
-    public void ALethalHitOnTheLastLifeRestoresTheLivesAndShowsTheResult()
+    public void ALethalHitRestartsStageSixAndOnTheLastLifeRestoresTheLivesAndShowsTheResult()
     {
         PlayerPrefs.SetInt("ZANKI", 4);
-        PlayerPrefs.SetInt("NOW_ZANKI", 1);
-        Stage s = Stage.Build();
+        PlayerPrefs.SetInt("NOW_ZANKI", 2);
+        Stage s = Stage.Build(6);
+        Host.Frame();
+        s.gameManager.DecreaseHp(5, 1);
+        Host.Run(4.1f);
+        Assert.Equal(("Start6", 1), (Scene, PlayerPrefs.GetInt("NOW_ZANKI")));
+
+        s = Stage.Build();
         Host.Frame();
         s.gameManager.DecreaseHp(5, 1);
         Host.Run(4.1f);

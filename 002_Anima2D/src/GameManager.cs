@@ -107,10 +107,14 @@ public class GameManager : MonoBehaviour
                     BGMController.DeathBGM();
                 }
                 // Regeneration runs every unpaused frame. For example, gain 1 and maxlife 100 add
-                // 0.02 per frame. Nothing here caps it at maxlife.
+                // 0.02 per frame, up to the current HP setting, as a potion heals.
                 if (life > 0 && gainflag == true)
                 {
                     life += gain * maxlife / 5000;
+                    if (playerhp < life)
+                    {
+                        life = playerhp;
+                    }
                 }
             }
             else
@@ -259,7 +263,7 @@ public class GameManager : MonoBehaviour
 
     private void Alive()
     {
-        // Only stages 1–5 have a start scene here. Any other value loads nothing.
+        // Only stages 1–6 have a start scene here. Any other value loads nothing.
         int stage = PlayerPrefs.GetInt("STAGE", 1);
         Debug.Log("stage" + stage);
         if (stage == 1)
@@ -281,6 +285,10 @@ public class GameManager : MonoBehaviour
         else if (stage == 5)
         {
             SceneManager.LoadScene("Start5");
+        }
+        else if (stage == 6)
+        {
+            SceneManager.LoadScene("Start6");
         }
 
     }

@@ -28,9 +28,8 @@ public class LightningLine : MonoBehaviour
         if(ohuda)
             transform.position = ohuda.transform.position;
 
-        // This runs after the Ohuda copy, so when a player exists, the player's position is the
-        // one kept for the frame.
-        if(posflag == 1)
+        // Without a talisman to follow, the line follows the player.
+        if(posflag == 1 && !ohuda)
         {
             GameObject player = GameObject.FindGameObjectWithTag("Player");
             if (player)

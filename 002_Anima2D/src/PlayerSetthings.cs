@@ -33,9 +33,7 @@ public class PlayerSetthings : MonoBehaviour
 
     void Awake()
     {
-        // Each stat is read from PlayerPrefs with a default used when the key was never saved;
-        // these defaults differ from StatusUpdate for HP (1 here, 2 there) and luck (0 here, 10
-        // there).
+        // Each stat is read from PlayerPrefs with a default used when the key was never saved.
         playerHP = PlayerPrefs.GetFloat("PLAYER_HP", 1f);
         magicdamage = PlayerPrefs.GetFloat("MAGIC_DAMAGE", 1.5f);
         Debug.Log("magicdamage" + magicdamage);
@@ -49,8 +47,7 @@ public class PlayerSetthings : MonoBehaviour
         attackSpeed = PlayerPrefs.GetFloat("ATTACK_SPEED", 0.7f);
         moveSpeed = PlayerPrefs.GetFloat("MOVE_SPEED", 2.5f);
         luck = PlayerPrefs.GetFloat("LUCK", 0f);
-        // ZANKI and NOW_ZANKI are read with GetInt, so they come back as the default 3 whenever
-        // those keys were written with SetFloat.
+        // ZANKI, NOW_ZANKI and MAISU are counts, saved and read as ints.
         zanki = PlayerPrefs.GetInt("ZANKI", 3);
         nowzanki = PlayerPrefs.GetInt("NOW_ZANKI", 3);
         maisu = PlayerPrefs.GetInt("MAISU", 1);
@@ -198,7 +195,7 @@ public class PlayerSetthings : MonoBehaviour
     /// </summary>
     public void StatusUpdate()
     {
-        playerHP = PlayerPrefs.GetFloat("PLAYER_HP", 2f);
+        playerHP = PlayerPrefs.GetFloat("PLAYER_HP", 1f);
         magicdamage = PlayerPrefs.GetFloat("MAGIC_DAMAGE", 1.5f);
         Debug.Log("magicdamage" + magicdamage);
         attribute = PlayerPrefs.GetString("MAGIC_ATTRIBUTE", "ice");
@@ -208,7 +205,7 @@ public class PlayerSetthings : MonoBehaviour
         }
         attackSpeed = PlayerPrefs.GetFloat("ATTACK_SPEED", 0.7f);
         moveSpeed = PlayerPrefs.GetFloat("MOVE_SPEED", 2.5f);
-        luck = PlayerPrefs.GetFloat("LUCK", 10f);
+        luck = PlayerPrefs.GetFloat("LUCK", 0f);
         zanki = PlayerPrefs.GetInt("ZANKI", 3);
         nowzanki = PlayerPrefs.GetInt("NOW_ZANKI", 3);
         maisu = PlayerPrefs.GetInt("MAISU", 1);

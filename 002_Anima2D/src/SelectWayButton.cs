@@ -47,16 +47,15 @@ public class SelectWayButton : MonoBehaviour
     // Start is called before the first frame update
     void Start()
     {
-        // ZANKI, NOW_ZANKI and MAISU are saved as floats here, while PlayerSetthings reads them
-        // with GetInt and so gets its defaults.
+        // ZANKI, NOW_ZANKI and MAISU are counts, saved as ints as PlayerSetthings reads them.
         PlayerPrefs.SetFloat("PLAYER_HP", 1.0f);
         PlayerPrefs.SetFloat("MAGIC_DAMAGE", 1.5f);
         PlayerPrefs.SetFloat("ATTACK_SPEED", 0.7f);
         PlayerPrefs.SetFloat("MOVE_SPEED", 2.5f);
-        PlayerPrefs.SetFloat("ZANKI", 3);
-        PlayerPrefs.SetFloat("NOW_ZANKI", 3);
+        PlayerPrefs.SetInt("ZANKI", 3);
+        PlayerPrefs.SetInt("NOW_ZANKI", 3);
         PlayerPrefs.SetFloat("LUCK", 0);
-        PlayerPrefs.SetFloat("MAISU", 1);
+        PlayerPrefs.SetInt("MAISU", 1);
         PlayerPrefs.SetFloat("EMBERS", 0);
         PlayerPrefs.SetFloat("EXPLODE", 0);
         PlayerPrefs.SetFloat("BLOOD", 0);
