@@ -104,6 +104,15 @@ public class EnemyTests2 : SceneTest
         Host.Run(0.1f);
         Hit("ice", e);
         Killed(e, 400, 3);
+
+        // At 60 and at 30 frames a second alike, half a turn takes the spiral 4.8 from where it was made.
+        foreach (float rate in new[] { 1f, 2f })
+        {
+            Time.timeScale = rate;
+            Transform t = UnityEngine.Object.Instantiate(e.attackPrefab[0], new Vector3(0, 50, 0), Quaternion.identity).transform;
+            for (float end = Time.time + (float)Math.PI / 5; Time.time < end; ) Host.Frame();
+            Assert.InRange(Vector3.Distance(t.position, new Vector3(0, 50, 0)), 4.6f, 5);
+        }
     }
 
     [Fact]
@@ -215,5 +224,83 @@ public class EnemyTests2 : SceneTest
         Hit("ice", d);
         Host.Run(1);
         Assert.Equal(87.9f, d.hp, 3);
+    }
+
+    float Gauge => s.gameManager.hpGage.GetComponent<Image>().fillAmount;
+
+    [Fact]
+    public void LuckCutsOneTouchNotTheStoredDamage()
+    {
+        PlayerPrefs.SetFloat("LUCK", 100);
+        s.settings.StatusUpdate();
+        foreach (Func<Component> make in new Func<Component>[] {
+            () => Enemy<Fearmist>(0, 0, 100, 0),
+            () => { var d = Enemy<DeathScythe>(0, 0, 100, 0); d.attackdamage = 1.5f; return d; },
+            () => { var b = Make("Blade", typeof(CircleCollider2D), typeof(DeathscytheAttack)).GetComponent<DeathscytheAttack>(); b.attackdamage = 1.5f; return b; } })
+        {
+            // two touches a second apart (enters and stays), each 1.5 cut to 1.2
+            Component c = make();
+            float life = Gauge;
+            for (int i = 0; i < 72; i++)
+            {
+                s.player.transform.position = c.transform.position + new Vector3(0, i % 3 == 2 ? 10 : 0, 0);
+                Host.Frame();
+            }
+            Assert.Equal(life - 0.24f, Gauge, 3);
+            UnityEngine.Object.Destroy(c.gameObject);
+            Host.Run(1.1f);
+        }
+    }
+
+    /// <summary>A Fearmist, Deadstump, DeathScythe and IcePhoenix 20 apart, each with hp and exp 100.</summary>
+    MonoBehaviour[] Four() => new MonoBehaviour[] { Enemy<Fearmist>(20, 0, 10, 100), Enemy<Deadstump>(40, 0, 10, 100), Enemy<DeathScythe>(60, 0, 10, 100), Enemy<IcePhoenix>(80, 0, 10, 100) };
+
+    static void SetHp(MonoBehaviour e, float hp) => e.GetType().GetField("hp").SetValue(e, hp);
+
+    [Fact]
+    public void APoisonedEnemyKilledByAHitScoresOnce()
+    {
+        PlayerPrefs.SetFloat("LUCK", 0);
+        PlayerPrefs.SetFloat("POISON", 5);
+        s.settings.StatusUpdate();
+        MonoBehaviour[] four = Four();
+        Host.Frame();
+        for (int i = 0; i < four.Length; i++)
+        {
+            Hit("ice", four[i]);
+            Host.Run(0.1f);
+            SetHp(four[i], 0.5f);
+            Hit("fire", four[i]);
+            Assert.False(four[i]);
+            Assert.Equal(100 * (i + 1), PlayerPrefs.GetInt("EXP"));
+        }
+        Assert.Null(GameObject.Find("poisondeath(Clone)"));
+    }
+
+    [Fact]
+    public void HitsInOneStepKillOnceAndExplosionsLandOnce()
+    {
+        PlayerPrefs.SetFloat("LUCK", 0);
+        PlayerPrefs.SetFloat("EXPLODE", 3);
+        s.settings.StatusUpdate();
+        MonoBehaviour[] four = Four();
+        Host.Frame();
+        // two explosions in one step take one explosion's damage: 3 (DeathScythe 3 / 1.5, IcePhoenix 3 / 2)
+        float[] after = { 7, 7, 8, 8.5f };
+        for (int i = 0; i < four.Length; i++)
+        {
+            Stage.Spell("fireexplosion", four[i].transform.position);
+            Hit("fireexplosion", four[i]);
+            Assert.Equal(after[i], (float)four[i].GetType().GetField("hp").GetValue(four[i]), 4);
+        }
+        // a thunder hit and a chain in one step on a nearly dead Fearmist, Deadstump or DeathScythe kill it once
+        Host.Run(0.1f);
+        for (int i = 0; i < 3; i++)
+        {
+            SetHp(four[i], 0.5f);
+            Stage.Spell("thunder", four[i].transform.position);
+            Hit("chaining", four[i]);
+            Assert.Equal(100 * (i + 1), PlayerPrefs.GetInt("EXP"));
+        }
     }
 }

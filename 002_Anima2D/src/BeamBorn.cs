@@ -45,14 +45,14 @@ public class BeamBorn : MonoBehaviour
                 direction = 1;
             }
 
+            float damage = attackdamage;
             if (luck > UnityEngine.Random.Range(0, 10))
             {
-                // The reduction is stored in the field, so it compounds if the same beam hits
-                // again.
-                attackdamage *= 0.8f;
+                // The reduction applies to this hit only.
+                damage *= 0.8f;
             }
 
-            gamemanager.GetComponent<GameManager>().DecreaseHp(attackdamage, direction);
+            gamemanager.GetComponent<GameManager>().DecreaseHp(damage, direction);
         }
 
     }

@@ -142,10 +142,11 @@ public class Deadstump : MonoBehaviour {
 					animator.speed=0;
 				}
 			}
-			if(poisoned){
+			if(poisoned&&hp>0){
 				// Poison takes poison/50 hp every frame and never wears off; for example, poison 5
 				// removes 0.1 hp per frame.
 				hp-=poison/50;
+				slider.value = hp;
 				if(hp<=0f){
 					ScoreManager.KillScore(exp);
 					GameObject clone3 = Instantiate(poisondeath);
@@ -161,6 +162,7 @@ public class Deadstump : MonoBehaviour {
 	/// thunder, chaining and sparking branches ignore damageinterval.
 	/// </summary>
 	void OnTriggerEnter2D(Collider2D other){
+		if (hp <= 0) return;
 		if (other.tag == "fire") {
 			if(damageinterval){
 				float fire = PlayerSetthings.Embers();
@@ -222,12 +224,11 @@ public class Deadstump : MonoBehaviour {
 				}
 			}
 		}
-		// This branch leaves damageinterval set, so several explosions can hit within the same
-		// interval.
 		if (other.tag == "fireexplosion") {
 			if(damageinterval){
 				float fireexplosion = PlayerSetthings.Explode ();
 				hp -= fireexplosion;
+				damageinterval = false;
 				damagecheck = true;
 				if (hp <= 0) {
 					ScoreManager.KillScore(exp);

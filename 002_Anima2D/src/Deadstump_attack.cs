@@ -26,10 +26,10 @@ public class Deadstump_attack : MonoBehaviour {
 	void Update () {
 		if (Time.timeScale != 0f) {
 			float speed = 5f;
-			// Sin and cos of the same time value make the position trace a circle that keeps
-			// drifting with frame rate, because the offset is added every frame instead of set.
-			pos.x += Mathf.Sin (Time.time * speed) * 0.2f;
-			pos.y += Mathf.Cos (Time.time * speed) * 0.2f;
+			// Sin and cos of the same time value, scaled by deltaTime, make the position trace a
+			// circle of radius 2.4 (12 / speed) through the spawn point at any frame rate.
+			pos.x += Mathf.Sin (Time.time * speed) * 12f * Time.deltaTime;
+			pos.y += Mathf.Cos (Time.time * speed) * 12f * Time.deltaTime;
 			transform.position=pos;
 		}
 	}

@@ -184,10 +184,11 @@ public class DeathScythe : MonoBehaviour
                 act = 1;
             }
             // More than 7 units right of the player forces a walk left and an attack timer; the
-            // sound restarts every frame while this holds.
+            // sound plays while this holds.
             if(transform.position.x - player.transform.position.x >7)
             {
                 act = 2;
+                  if (!GetComponent<AudioSource>().isPlaying)
                   GetComponent<AudioSource>().Play();
                 attackdelta += Time.deltaTime;
                 if (attackdelta > 2)
@@ -202,6 +203,7 @@ public class DeathScythe : MonoBehaviour
             if(player.transform.position.x - transform.position.x >7)
             {
                 act = 3;
+                  if (!GetComponent<AudioSource>().isPlaying)
                   GetComponent<AudioSource>().Play();
                 attackdelta += Time.deltaTime;
                 if (attackdelta > 2)
@@ -245,11 +247,12 @@ public class DeathScythe : MonoBehaviour
                     animator.speed = 0;
                 }
             }
-            if(poisoned)
+            if(poisoned && hp > 0)
             {
                 // Poison takes poison/30 hp each frame, so the loss rate depends on frame rate;
                 // for example poison 30 at 60 fps costs 60 hp a second.
                 hp -= poison/30;
+                slider.value = hp;
                 if (hp <= 0)
                 {
                   ScoreManager.KillScore(exp);
@@ -268,7 +271,7 @@ public class DeathScythe : MonoBehaviour
     /// </summary>
     private void OnTriggerEnter2D(Collider2D other)
     {
-        
+        if (hp <= 0) return;
         if (other.tag == "fire")
         {
           if (damageinterval)
@@ -350,7 +353,7 @@ public class DeathScythe : MonoBehaviour
             float explode = PlayerSetthings.Explode();
             animator.SetTrigger("damaged");
             hp -= explode / 1.5f;
-            // Explosions do not clear damageinterval, so several can hit in the same interval.
+            damageinterval = false;
             damagecheck = true;
             if(hp<=0)
             {
@@ -578,9 +581,10 @@ public class DeathScythe : MonoBehaviour
             }
             GameObject manager = GameObject.Find("GameManager");
             float lucky = PlayerSetthings.Luck();
+            float damage = attackdamage;
             if (lucky > Random.Range(20,100))
-              {attackdamage *= 0.8f;}
-            manager.GetComponent<GameManager>().DecreaseHp(attackdamage, direction);  //プレイヤーを攻撃するメソッド呼び出し
+              {damage *= 0.8f;}
+            manager.GetComponent<GameManager>().DecreaseHp(damage, direction);  //プレイヤーを攻撃するメソッド呼び出し
           }
         }
 

@@ -71,10 +71,10 @@ public class DeathscytheAttack : MonoBehaviour
               direction = 1;
             }
             float luck = PlayerSetthings.Luck();
-            // The luck reduction applies to attackdamage itself, so it carries over to later hits
-            // by this blade.
-            if(luck > Random.Range(10,100)) {attackdamage *= 0.8f;};
-            g.GetComponent<GameManager>().DecreaseHp(attackdamage, direction);  //プレイヤーを攻撃するメソッド呼び出し
+            float damage = attackdamage;
+            // The luck reduction applies to this hit only.
+            if(luck > Random.Range(10,100)) {damage *= 0.8f;};
+            g.GetComponent<GameManager>().DecreaseHp(damage, direction);  //プレイヤーを攻撃するメソッド呼び出し
         }
         if (other.tag == "fire")
         {

@@ -188,12 +188,12 @@ public class Fearmist : MonoBehaviour
                 }
             }
 
-            if (poisoned == true)
+            if (poisoned == true && hp > 0)
             {
                 // Poison is applied per frame, not per second. For example, poison 5 removes 0.1
-                // hp each frame, about 6 hp/s at 60 fps. This death path does not update the
-                // slider.
+                // hp each frame, about 6 hp/s at 60 fps.
                 hp -= poison / 50f;
+                slider.value = hp;
                 if (hp <= 0)
                 {
                     ScoreManager.KillScore(exp);
@@ -210,6 +210,7 @@ public class Fearmist : MonoBehaviour
 
     void OnTriggerEnter2D(Collider2D other)
     {
+        if (hp <= 0) return;
         if (other.tag == "fire")
         {
             if (damageinterval == true) { 
@@ -291,7 +292,7 @@ public class Fearmist : MonoBehaviour
                 float a = PlayerSetthings.Explode();
                 animator.SetTrigger("damaged");
                 hp -= a;
-                // Unlike the other gated hits, this branch leaves damageinterval unchanged.
+                damageinterval = false;
                 damagecheck = true;
 
                 if (hp <= 0)
@@ -562,16 +563,16 @@ public class Fearmist : MonoBehaviour
                         }
                         GameObject manager = GameObject.Find("GameManager");
                         float l = PlayerSetthings.Luck();
-                        // When luck beats a roll of 10 to 19, the damage is cut by 20%. The cut is
-                        // written back to attackdamage, so it compounds over later contacts (1.5 →
-                        // 1.2 → 0.96).
+                        float damage = attackdamage;
+                        // When luck beats a roll of 10 to 19, this contact's damage is cut by 20%
+                        // (1.5 → 1.2).
                         if(l>UnityEngine.Random.Range(10, 20))
                         {
-                            attackdamage *= 0.8f;
+                            damage *= 0.8f;
                         }
                         // Called from OnTriggerStay2D, so damage is requested on every physics
                         // step of contact. Any rate limit has to come from GameManager.
-                        manager.GetComponent<GameManager>().DecreaseHp(attackdamage, direction);
+                        manager.GetComponent<GameManager>().DecreaseHp(damage, direction);
                     }
                 }
             }
@@ -590,11 +591,12 @@ public class Fearmist : MonoBehaviour
                     }
                     GameObject manager = GameObject.Find("GameManager");
                     float l = PlayerSetthings.Luck();
+                    float damage = attackdamage;
                     if (l > UnityEngine.Random.Range(10, 20))
                     {
-                        attackdamage *= 0.8f;
+                        damage *= 0.8f;
                     }
-                    manager.GetComponent<GameManager>().DecreaseHp(attackdamage, direction);
+                    manager.GetComponent<GameManager>().DecreaseHp(damage, direction);
                 }
             }
         }

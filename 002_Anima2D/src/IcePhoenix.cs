@@ -209,8 +209,9 @@ public class IcePhoenix : MonoBehaviour
                     if (transform.position.x - player.transform.position.x > 7f)
                     {
                         act = 2;
-                        // This sound plays every frame the enemy is more than 7 units away, in
-                        // addition to the one played on each shot.
+                        // This sound plays while the enemy is more than 7 units away, in addition
+                        // to the one played on each shot.
+                        if (!GetComponent<AudioSource>().isPlaying)
                         GetComponent<AudioSource>().Play();
                         attackdelta += Time.deltaTime;
                         if (attackdelta > 2f)
@@ -227,6 +228,7 @@ public class IcePhoenix : MonoBehaviour
                     if (player.transform.position.x - transform.position.x > 7f)
                     {
                         act = 3;
+                        if (!GetComponent<AudioSource>().isPlaying)
                         GetComponent<AudioSource>().Play();
                         attackdelta += Time.deltaTime;
                         if (attackdelta > 2f)
@@ -287,12 +289,13 @@ public class IcePhoenix : MonoBehaviour
                     animator.speed = 0f;
                 }
             }
-            if (poisoned == true)
+            if (poisoned == true && hp > 0)
             {
                 // Poison damage is applied per frame and not scaled by deltaTime, so the damage
                 // per second follows the frame rate; for example poison 10 at 60 fps takes 12 hp
                 // per second.
                 hp -= poison / 50;
+                slider.value = hp;
                 if (hp <= 0)
                 {
                     ScoreManager.KillScore(exp);
@@ -312,6 +315,7 @@ public class IcePhoenix : MonoBehaviour
     //攻撃判定が触れた時
     void OnTriggerEnter2D(Collider2D other)
     {
+        if (hp <= 0) return;
         //fire属性の攻撃魔法
         if (other.tag == "fire")
         {
@@ -419,8 +423,6 @@ public class IcePhoenix : MonoBehaviour
         //爆裂魔法
         else if (other.tag == "fireexplosion")
         {
-            // The explosion does not clear damageinterval, so several explosions in one frame can
-            // each deal damage.
             if (damageinterval)
             {
                 float fireexp = PlayerSetthings.Explode();
@@ -428,6 +430,7 @@ public class IcePhoenix : MonoBehaviour
                 animator.SetTrigger("damaged");
                 hp -= fireexp / 2;
 
+                damageinterval = false;
                 //文字表示の時間も殺す
                 damagecheck = true;
 
