@@ -4,7 +4,7 @@ using UnityEngine;
 using Xunit;
 using static EnemyTests;
 
-/// <summary>The rules the enemies of issue 7 share: freezing, poison, ice break, chains, sparking, embers, scapegoat.</summary>
+/// <summary>The rules the enemies of issue 7 share: freezing, poison, ice break, chains, sparking, embers, scapegoat, luck, explosions.</summary>
 public class EnemyRuleTests : SceneTest
 {
     /// <summary>Seeds Random so that the next Range(min, max) satisfies ok.</summary>
@@ -49,6 +49,16 @@ public class EnemyRuleTests : SceneTest
         Assert.Equal(0, m.animator.speed);
         Host.Run(0.2f);
         Assert.Equal(1, m.animator.speed);
+
+        Status("ICEFIELD", 0);
+        Status("ICEBREAK", 10);
+        var h = Enemy<Hinokoma>(5, 0);
+        h.hp = 10;
+        h.freezetime = 0.1f;
+        Host.Run(3.1f);
+        Hit(h, "ice");
+        Host.Run(1.1f);
+        Moves(h, -1.2f, 0);
     }
 
     [Fact]
@@ -177,5 +187,112 @@ public class EnemyRuleTests : SceneTest
         Moves(e, 1.2f, 0);
         Moves(g, -6, 0);
         Assert.False(g.GetComponent<BoxCollider2D>().enabled);
+    }
+
+    /// <summary>Holds the player on e for 70 frames, so that two touches of damage 1 land, each cut to 0.8 by luck.</summary>
+    static void TwoLuckyTouches(Component e)
+    {
+        float gauge = Gauge;
+        for (int i = 0; i < 70; i++)
+        {
+            S.player.transform.position = e.transform.position - new Vector3(0.3f, 0, 0);
+            S.player.GetComponent<Rigidbody2D>().velocity = Vector2.zero;
+            Host.Frame();
+        }
+        Assert.Equal(gauge - 0.16f, Gauge, 3);
+        UnityEngine.Object.Destroy(e.gameObject);
+        Still();
+        Host.Run(1.1f);
+    }
+
+    [Fact]
+    public void LuckCutsOneTouchNotTheStoredDamage()
+    {
+        PlayerPrefs.SetFloat("LUCK", 10);
+        Build();
+        var h = Enemy<Hinokoma>(3, 0);
+        h.attackdamage = 1;
+        TwoLuckyTouches(h);
+        var m = Enemy<Mimic>(3, 0);
+        m.attackdamage = 1;
+        TwoLuckyTouches(m);
+        var g = Enemy<Enemy3Controller>(3, 0);
+        g.attackdamage = 1;
+        TwoLuckyTouches(g);
+        var a = Make("E3Attack", typeof(CircleCollider2D), typeof(Enemy3attack)).GetComponent<Enemy3attack>();
+        a.transform.position = new Vector3(3, 0, 0);
+        a.attackdamage = 1;
+        TwoLuckyTouches(a);
+    }
+
+    /// <summary>Poisons e with an ice hit and kills it with a fire hit 0.1 s later; it scores its 100 once and leaves no poison death.</summary>
+    static void KilledOnce(MonoBehaviour e)
+    {
+        int exp = PlayerPrefs.GetInt("EXP");
+        Host.Frame();
+        Hit(e, "ice");
+        Host.Run(0.1f);
+        Stage.Spell("fire", e.transform.position);
+        Host.Frame();
+        Assert.True(e == null);
+        Assert.Equal(exp + 100, PlayerPrefs.GetInt("EXP"));
+        Assert.Null(GameObject.Find("poisondeath(Clone)"));
+    }
+
+    [Fact]
+    public void APoisonedEnemyKilledByAHitIsKilledOnce()
+    {
+        PlayerPrefs.SetFloat("POISON", 0.5f);
+        Build();
+        KilledOnce(Enemy<Enemy0>(3, 0));
+        var e = Enemy<Enemy1>(3, 0);
+        e.exp = 100;
+        KilledOnce(e);
+        var g = Enemy<Enemy3Controller>(3, 0);
+        g.hp = 2;
+        g.exp = 100;
+        KilledOnce(g);
+        var h = Enemy<Hinokoma>(3, 0);
+        h.hp = 3.5f;
+        h.exp = 100;
+        KilledOnce(h);
+        var d = Enemy<Mandragora>(3, 0);
+        d.hp = 2;
+        d.exp = 100;
+        KilledOnce(d);
+        var m = Enemy<Mimic>(3, 0);
+        m.hp = 2;
+        m.exp = 100;
+        KilledOnce(m);
+    }
+
+    /// <summary>Two explosions on x in one step.</summary>
+    static void Explosions(Component x)
+    {
+        Stage.Spell("fireexplosion", x.transform.position);
+        Stage.Spell("fireexplosion", x.transform.position);
+        Host.Frame();
+    }
+
+    [Fact]
+    public void TwoExplosionsInOneStepLandOnceAndKillOnce()
+    {
+        PlayerPrefs.SetFloat("EXPLODE", 1.5f);
+        Build();
+        var e = Enemy<Enemy1>(3, 0);
+        e.exp = 200;
+        var m = Enemy<Mimic>(3, 3);
+        m.hp = 2;
+        m.exp = 200;
+        foreach (MonoBehaviour x in new MonoBehaviour[] { Enemy<Enemy0>(3, -3), e, m })
+        {
+            int exp = PlayerPrefs.GetInt("EXP");
+            Explosions(x);
+            Assert.Equal(0.5f, Bar(x).value, 3);
+            Host.Run(0.1f);
+            Explosions(x);
+            Assert.True(x == null);
+            Assert.Equal(exp + 200, PlayerPrefs.GetInt("EXP"));
+        }
     }
 }

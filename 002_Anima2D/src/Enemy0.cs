@@ -141,11 +141,12 @@ public class Enemy0 : MonoBehaviour
                     animator.speed = 0.0f;
                 }
             }
-            if (poisoned)
+            if (poisoned && hp > 0)
             {
                 // Poison drains poison/50 hp every unpaused frame, not every second. For example,
                 // poison 5 at 60 fps takes 6 hp per second.
                 hp -= poison / 50.0f;
+                slider.value = hp;
                 if (hp <= 0.0f)
                 {
                     // A poison kill gives 200 points, while direct fire, ice and thunder kills
@@ -235,12 +236,13 @@ public class Enemy0 : MonoBehaviour
         }
         else if (other.tag == "fireexplosion")
         {
-            // Unlike the other hits, an explosion does not clear damageinterval. Several
-            // explosions can therefore land in the same window.
+            // Like the other hits, an explosion closes the hit window, so only one of several
+            // explosions lands in the same window.
             if (damageinterval)
             {
                 float explode = PlayerSetthings.Explode();
                 hp -= explode;
+                damageinterval = false;
                 damagecheck = true;
                 if (hp <= 0)
                 {

@@ -142,11 +142,12 @@ public class Enemy1 : MonoBehaviour
                     animator.speed = 0.0f;
                 }
             }
-            if (poisoned)
+            if (poisoned && hp > 0)
             {
                 // Drains poison/50 hp per frame. For example, poison 5 at 60 fps takes 6 hp per
                 // second.
                 hp -= poison / 50.0f;
+                slider.value = hp;
                 if (hp <= 0.0f)
                 {
                     ScoreManager.KillScore(exp);
@@ -161,6 +162,7 @@ public class Enemy1 : MonoBehaviour
 
     private void OnTriggerEnter2D(Collider2D other)
     {
+        if (hp <= 0) return;
         if (other.tag == "fire")
         {
             if (damageinterval)
@@ -234,9 +236,10 @@ public class Enemy1 : MonoBehaviour
         {
             if (damageinterval)
             {
-                // Explosions do not close the hit window, so overlapping explosions all land.
+                // Explosions close the hit window, so only one of overlapping explosions lands.
                 float explode = PlayerSetthings.Explode();
                 hp -= explode;
+                damageinterval = false;
                 damagecheck = true;
                 if (hp <= 0)
                 {

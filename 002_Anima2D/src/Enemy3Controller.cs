@@ -99,15 +99,16 @@ public class Enemy3Controller : MonoBehaviour
                         if (key != 0)
                             transform.localScale = new Vector3(-3 * key, 3, 1);
                         //슬라이더도 이동
-                        slider.transform.localScale = new Vector3(0.5f * -key, 0.5f * -key, 1);
+                        slider.transform.localScale = new Vector3(0.5f * -key, 0.5f, 1);
                     }
                     else
                     {
                         transform.Translate(key * 0.1f, 0, 0);
                         GetComponent<BoxCollider2D>().enabled = false;
                     }
-                    // Removed once the player is more than 15 units to its right.
-                    if(player.transform.position.x-transform.position.x>15)
+                    // Removed once the player is more than 15 units to its right, or, once it
+                    // leaves, more than 15 units to its left.
+                    if(player.transform.position.x-transform.position.x>15 || attackednumber > 2 && transform.position.x-player.transform.position.x>15)
                     {
                         Destroy(gameObject);
                     }
@@ -155,11 +156,12 @@ public class Enemy3Controller : MonoBehaviour
          
             }
 
-            if(poisoned)
+            if(poisoned && hp > 0)
             {
                 // Poison drains per frame, not per second: poison 5 removes 0.1 hp each frame,
                 // about 6 hp per second at 60 fps.
                 hp -= poison / 50;
+                slider.value = hp;
                 if (hp <= 0)
                 {
                     ScoreManager.KillScore(exp);
@@ -173,6 +175,7 @@ public class Enemy3Controller : MonoBehaviour
     }
     void OnTriggerEnter2D(Collider2D other)
     {
+        if (hp <= 0) return;
         if (other.tag=="fire")
         {
             if (damageinterval)
@@ -254,6 +257,7 @@ public class Enemy3Controller : MonoBehaviour
                 float fie = PlayerSetthings.Explode();
                 animator.SetTrigger("damaged");
                 hp -= fie;
+                damageinterval = false;
                 damagecheck = true;
                 if (hp <= 0)
                 {
@@ -513,14 +517,14 @@ public class Enemy3Controller : MonoBehaviour
                 }
                 GameObject target1 = GameObject.Find("GameManager");
                 float ice = PlayerSetthings.Luck();
-                // The 20 percent cut is stored back into attackdamage, so it compounds: 1.5
-                // becomes 1.2, then 0.96.
+                float damage = attackdamage;
+                // The 20 percent cut applies to this touch only: 1.5 becomes 1.2.
                 if (ice > Random.Range(0, 10))
                 {
-                    attackdamage *= 0.8f;
+                    damage *= 0.8f;
                 }
                 // direction is the side the player is on, +1 when the player is to the right.
-                target1.GetComponent<GameManager>().DecreaseHp(attackdamage, direction);
+                target1.GetComponent<GameManager>().DecreaseHp(damage, direction);
             }
             
         }

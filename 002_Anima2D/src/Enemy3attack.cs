@@ -64,14 +64,14 @@ public class Enemy3attack : MonoBehaviour
             }
             gamemanager = GameObject.Find("GameManager");
             luck = PlayerSetthings.Luck();
+            float damage = attackdamage;
             // Range(0, 10) returns 0 to 9, so luck 3 reduces the damage 30% of the time.
             if (luck > UnityEngine.Random.Range(0, 10))
             {
-                // This writes the field, so reductions compound across hits: 10 becomes 8, then
-                // 6.4.
-                attackdamage *= 0.8f;
+                // Only this touch is cut: 10 becomes 8, and the next touch starts from 10 again.
+                damage *= 0.8f;
             }
-            gamemanager.GetComponent<GameManager>().DecreaseHp(attackdamage, direction);
+            gamemanager.GetComponent<GameManager>().DecreaseHp(damage, direction);
         }
 
     }

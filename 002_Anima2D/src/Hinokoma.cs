@@ -64,9 +64,10 @@ public class Hinokoma : MonoBehaviour
         {
             if (player.transform.position.x < transform.position.x)
             {
-                // Speed is made negative when the player is to the left, so Translate moves toward
-                // the player.
+                // Speed, and moveforce that thawing restores, are made negative when the player is
+                // to the left, so Translate moves toward the player.
                 nowspeed *= -1;
+                moveforce *= -1;
                 transform.localScale = new Vector3(2, 2, 1);
                 slider.transform.localScale = new Vector3(0.5f, 0.5f, 1);
             }
@@ -151,18 +152,19 @@ public class Hinokoma : MonoBehaviour
                 else
                 {
                     // While frozen, speed and animation are held at zero every frame; the thaw
-                    // branch restores moveforce, so the sign set in Start toward the player is
-                    // lost after thawing.
+                    // branch restores moveforce, which keeps the sign set in Start toward the
+                    // player.
                     nowspeed = 0;
                     animator.speed = 0;
                 }
             }
-            if (poisoned)
+            if (poisoned && hp > 0)
             {
                 // Poison is applied per frame, not per second, so its total damage depends on the
                 // frame rate: at 60 fps with poison 5, hp falls by 0.1 each frame, or 6 per
                 // second.
                 hp -= poison / 50;
+                slider.value = hp;
                 if (hp <= 0)
                 {
                     ScoreManager.KillScore(exp);
@@ -250,8 +252,9 @@ public class Hinokoma : MonoBehaviour
             {
                 float boms = PlayerSetthings.Explode();
                 hp -= boms / 2;
-                // The explosion sets damagecheck without clearing damageinterval, so it does not
-                // block the next hit during the 0.05 second window.
+                // Like the other hits, the explosion clears damageinterval, so it blocks the next
+                // hit during the 0.05 second window.
+                damageinterval = false;
                 damagecheck = true;
                 if (hp <= 0)
                 {
@@ -494,15 +497,16 @@ public class Hinokoma : MonoBehaviour
                 }
                 var gameManager = GameObject.Find("GameManager").GetComponent<GameManager>();
                 float lucks = PlayerSetthings.Luck();
-                // On a luck roll the stored attackdamage is multiplied by 0.8, so the change
-                // carries over to every later contact, not just this one.
+                float damage = attackdamage;
+                // On a luck roll this contact's damage is multiplied by 0.8; attackdamage itself
+                // is kept for later contacts.
                 if (lucks > UnityEngine.Random.Range(0,10))
                 {
-                    attackdamage *= 0.8f;
+                    damage *= 0.8f;
                 }
                 // This runs on every physics step while the player overlaps the collider, so
                 // damage is applied continuously during contact.
-                gameManager.DecreaseHp(attackdamage, direction);
+                gameManager.DecreaseHp(damage, direction);
             }
         }
     }

@@ -92,7 +92,7 @@ public class Mandragora : MonoBehaviour
                     {
 
                         transform.localScale = new Vector3(3 * -lookat, 3, 1);
-                        slider.transform.localScale = new Vector3(0.5f * -lookat, 0.5f * -lookat, 1);
+                        slider.transform.localScale = new Vector3(0.5f * -lookat, 0.5f, 1);
                     }
 
 
@@ -180,12 +180,13 @@ public class Mandragora : MonoBehaviour
                 }
             }
 
-            if (poisoned)
+            if (poisoned && hp > 0)
             {
                 // Poison is subtracted every frame, not per second, so its damage rate depends on
                 // frame rate: with poison 10, hp drops 0.2 per frame, about 12 per second at 60
                 // fps.
                 hp -= poison / 50f;
+                slider.value = hp;
                 if (hp <= 0)
                 {
                     ScoreManager.KillScore(exp);
@@ -203,6 +204,7 @@ public class Mandragora : MonoBehaviour
     {//for fire
         // Every hit branch that kills the enemy awards score before destroying it; the hit effect
         // is spawned on both outcomes.
+        if (hp <= 0) return;
         if (other.tag == "fire")
         {
             if (damageinterval == true)
@@ -292,8 +294,9 @@ public class Mandragora : MonoBehaviour
                     float ex = PlayerSetthings.Explode();
                     animator.SetTrigger("damaged");
                     hp -= ex;
-                    // This branch checks damageinterval but never clears it, so several explosions
-                    // touching in the same frame can all deal damage.
+                    // This branch clears damageinterval like the others, so only one of several
+                    // explosions touching in the same frame deals damage.
+                    damageinterval = false;
                     damagecheck = true; // this check true every tiem it have to be on ocuurance
 
 

@@ -108,7 +108,7 @@ public class Mimic : MonoBehaviour
                     if (!frozen)
                     {
                         this.transform.localScale = new Vector3(3 * -lookat, 3, 1);
-                        slider.transform.localScale = new Vector3(0.5f * -lookat, 0.5f * -lookat, 1);
+                        slider.transform.localScale = new Vector3(0.5f * -lookat, 0.5f, 1);
                     }
                 }
 
@@ -194,11 +194,12 @@ public class Mimic : MonoBehaviour
 
             }
 
-            if (poisoned)
+            if (poisoned && hp > 0)
             {
                 // Poison drains per frame, not per second. Poison 5 removes 0.1 hp a frame, about
                 // 6 hp/s at 60 fps.
                 hp = hp - poison / 50;
+                slider.value = hp;
                 if (hp <= 0)
                 {
                     ScoreManager.KillScore(exp);
@@ -214,6 +215,7 @@ public class Mimic : MonoBehaviour
 
     void OnTriggerEnter2D(Collider2D other)
     {
+        if (hp <= 0) return;
         if (other.tag == "fire")
         {
             if (damageinterval)
@@ -294,12 +296,13 @@ public class Mimic : MonoBehaviour
         }
         else if (other.tag == "fireexplosion")
         {
-            // Gated like fire, but this branch does not set damageinterval to false itself.
+            // Gated like fire, and like fire it sets damageinterval to false.
             if (damageinterval)
             {
                 float damage = PlayerSetthings.Explode();
                 animator.SetTrigger("damaged");
                 hp = hp - damage;
+                damageinterval = false;
                 damagecheck = true;
 
                 if (hp <= 0)
@@ -561,13 +564,14 @@ public class Mimic : MonoBehaviour
 
                 GameObject manager = GameObject.Find("GameManager");
                 float luck = PlayerSetthings.Luck();
-                // Chance of luck in 10 (luck 3 gives 30%) that attackdamage is multiplied by 0.8,
-                // with the result stored back in the field.
+                float damage = attackdamage;
+                // Chance of luck in 10 (luck 3 gives 30%) that this touch's damage is multiplied
+                // by 0.8; attackdamage itself is kept.
                 if (luck > Random.Range(0, 10))
                 {
-                    attackdamage = attackdamage * 0.8f;
+                    damage = damage * 0.8f;
                 }
-                manager.GetComponent<GameManager>().DecreaseHp(attackdamage, direction);
+                manager.GetComponent<GameManager>().DecreaseHp(damage, direction);
             }
         }
     }
