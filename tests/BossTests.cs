@@ -33,6 +33,7 @@ public class BossTests : SceneTest
 
     static Slider Bar(Component b) => b.transform.Cast<Transform>().First().Cast<Transform>().First().GetComponent<Slider>();
     float Life => s.gameManager.hpGage.GetComponent<Image>().fillAmount;
+    static int Exp => PlayerPrefs.GetInt("EXP");
     static GameObject Clone(string name) => GameObject.Find(name + "(Clone)");
 
     // A spell of the tag on the object for one frame, then time for the damage window to reopen.
@@ -138,6 +139,7 @@ public class BossTests : SceneTest
     public void Boss4ChargesItsLaserVanishesReappearsTakesOnePointAHitAndClearsToStart5()
     {
         var b = Boss<Boss4>(4, new Vector3(4, 0, 0), 3);
+        b.exp = 100;
         b.attackprefab = Stage.Prefab("attackprefab", typeof(BoxCollider2D), typeof(Boss4attack)); // the laser, a beam 8 high
         b.attackprefab.GetComponent<BoxCollider2D>().size = new Vector2(1, 8);
         b.attackprefab.GetComponent<Boss4attack>().attackdamage = 0.1f;
@@ -162,6 +164,15 @@ public class BossTests : SceneTest
         Touch(b);
         Assert.Equal(0.65f, Life, 3);
         Hit("thunder", b);
+        Assert.False(b);
+        Assert.Equal(100, Exp); // the hit's kill only, not Update's too
+        Clears(5, "Start5");
+        // hp lost through Hplose: Update's kill clears the stage too.
+        Host.Clear("Test");
+        b = Boss<Boss4>(4, new Vector3(4, 0, 0), 3);
+        Host.Frame();
+        b.Hplose(3);
+        Host.Run(0.1f);
         Assert.False(b);
         Clears(5, "Start5");
     }
@@ -249,6 +260,79 @@ public class BossTests : SceneTest
             Assert.Equal(pick == 2, b5.transform.position.z < 0);
             Host.Run(2f);
             Assert.Equal(pick is 1 or 5, Clone("attack2") != null);
+        }
+    }
+
+    [Fact]
+    public void APoisonedBossDiesOnceAndAPoisonDeathBringsTheSecondForm()
+    {
+        PlayerPrefs.SetFloat("POISON", 400); // 0.1 hp a frame; ice does 1.5, thunder 3
+        var b1 = Boss<Boss1second>(1, new Vector3(6, 0, 0), 2);
+        b1.moveforce = 0;
+        Hit("ice", b1);
+        Assert.False(b1);
+        Assert.NotNull(Clone("boss2second"));
+        Host.Clear("Test");
+        b1 = Boss<Boss1second>(1, new Vector3(6, 0, 0), 4);
+        b1.moveforce = 0; b1.exp = 100;
+        Hit("ice", b1); Hit("thunder", b1);
+        Assert.False(b1);
+        Assert.Equal(1, Stage.Count("boss2second(Clone)"));
+        Assert.Equal(100, Exp);
+        Host.Clear("Test");
+        var b3 = Boss<Boss3>(3, new Vector3(4, 0, 0), 4);
+        b3.exp = 100;
+        Hit("ice", b3); Hit("thunder", b3);
+        Assert.False(b3);
+        Assert.Equal(200, Exp);
+    }
+
+    [Fact]
+    public void ExplosionsLandingTogetherHitOnce()
+    {
+        PlayerPrefs.SetFloat("EXPLODE", 3); // one explosion kills each: Boss1second takes 1.5, Boss3 2, Boss4 1, Boss5 3
+        Vector3 at = new Vector3(4, 0, 0);
+        foreach (var make in new System.Func<MonoBehaviour>[]
+            { () => Boss<Boss1second>(1, at, 1.5f), () => Boss<Boss3>(3, at, 2), () => Boss<Boss4>(4, at, 1), () => Boss5At(at, 3) })
+        {
+            Host.Clear("Test");
+            PlayerPrefs.SetInt("EXP", 0);
+            MonoBehaviour b = make();
+            ((dynamic)b).exp = 100;
+            Stage.Spell("fireexplosion", at);
+            Stage.Spell("fireexplosion", at);
+            Host.Frame();
+            Assert.False(b);
+            Assert.Equal(100, Exp);
+            Assert.Equal(b is Boss1second ? 1 : 0, Stage.Count("boss2second(Clone)"));
+        }
+    }
+
+    [Fact]
+    public void LuckCutsEachTouchNotTheStoredContactDamage()
+    {
+        PlayerPrefs.SetFloat("LUCK", 10); // every touch takes 80% of 0.25
+        Vector3 at = new Vector3(4, 0, 0);
+        foreach (var make in new System.Func<MonoBehaviour>[]
+            {
+                () => Boss<Boss3attack>(3, at, 1), () => Boss<Boss3attack2>(3, at, 1), () => Boss5At(new Vector3(6, 0, 0), 10),
+                () =>
+                {
+                    s = Stage.Build(5);
+                    s.controller.rigid2D.mass = 1e6f;
+                    GameObject.Find("Arisa").transform.position = at; // the shot homes on "Arisa", so it stays put
+                    var shot = Stage.Enemy<Boss5attack1>(at);
+                    shot.attackdamage = 0.25f;
+                    return shot;
+                },
+            })
+        {
+            Host.Clear("Test");
+            MonoBehaviour m = make();
+            Touch(m);
+            Host.Run(1.1f); // past the player's invincibility
+            Touch(m);
+            Assert.Equal(0.6f, Life, 3);
         }
     }
 

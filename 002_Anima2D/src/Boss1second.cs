@@ -151,17 +151,19 @@ public class Boss1second : MonoBehaviour
                     animator.speed = 0.1f;
                 }
             }
-            if (poisoned)
+            if (poisoned && hp > 0)
             {
                 // Applied once per rendered frame, not scaled by deltaTime. With poison 400 that
                 // is 0.1 hp each frame, so total poison damage per second grows with frame rate.
                 hp -= poison / 4000;
+                slider.value = hp;
                 if (hp <= 0)
                 {
                     ScoreManager.KillScore(exp);
                     GameObject g = Instantiate(poisondeath);
                     g.transform.position = transform.position;
                     SoundManager.Damage();
+                    Cleard();
                     Destroy(this.gameObject);
                 }
             }
@@ -175,7 +177,7 @@ public class Boss1second : MonoBehaviour
                 Vector3 v = transform.position;
                 transform.position = v + new Vector3(-lookat * 0.2f, 0, 0);
             }
-            if(span == 2.5f)
+            if(span >= 2.5f && span - Time.deltaTime < 2.5f)
             {
                 GetComponent<AudioSource>().Play();
             }
@@ -310,6 +312,7 @@ public class Boss1second : MonoBehaviour
             {
                 float expdamage = PlayerSetthings.Explode();
                 hp -= expdamage / 2;
+                damageinterval = false;
                 damagecheck = true;
                 if (hp <= 0)
                 {

@@ -264,12 +264,13 @@ public class Boss3 : MonoBehaviour
             }
 
             //毒にしているとき
-            if (poisoned == true)
+            if (poisoned == true && hp > 0)
             {
                 // Poison drains hp every frame, not every second, so the rate depends on frame
                 // rate. For example, with poison 40 the boss loses 0.01 per frame, which is 0.6
-                // per second at 60 fps. The health bar is not refreshed here.
+                // per second at 60 fps.
                 hp -= poison / 4000;
+                slider.value = hp;
                 if (hp <= 0)
                 {
                     ScoreManager.KillScore(exp);
@@ -420,8 +421,7 @@ public class Boss3 : MonoBehaviour
                 float explode = PlayerSetthings.Explode();
                 hp -= explode / 1.5f;
 
-                // Explosions set damagecheck but do not close damageinterval. Several explosions
-                // within one window can therefore all deal damage.
+                damageinterval = false;
                 damagecheck = true;
                 //撃破判定
                 if (hp <= 0)
@@ -729,14 +729,14 @@ public class Boss3 : MonoBehaviour
             SoundManager.Spark();
             animator.SetTrigger("b1damagetrigger");
         }
-        // The health bar is refreshed only after trigger hits. Poison and Hplose change hp without
-        // updating it.
+        // The health bar is refreshed after trigger hits and poison ticks. Hplose changes hp
+        // without updating it.
         slider.value = hp;
     }
 
     /// <summary>
     /// This only lowers hp. The bar, the kill check and the rewards all wait until the next trigger
-    /// hit or poison tick.
+    /// hit.
     /// </summary>
     public void Hplose(float damage)
     {

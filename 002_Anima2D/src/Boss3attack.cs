@@ -198,6 +198,7 @@ public class Boss3attack : MonoBehaviour
                 float attack = PlayerSetthings.Explode();
 
                 boss3.GetComponent<Boss3>().Hplose(attack / 2);
+                damageinterval = false;
                 damagecheck = true;
                 if (hp > 0)
                 {
@@ -374,14 +375,14 @@ public class Boss3attack : MonoBehaviour
 
                 GameObject obj = GameObject.Find("GameManager");
                 float luck = PlayerSetthings.Luck();
-                // 0..9 as integers. For example, luck 3 gives 30%. The reduction is written back
-                // to attackdamage, so successes compound over later contacts: 10 becomes 8, then
-                // 6.4.
+                float damage = attackdamage;
+                // 0..9 as integers. For example, luck 3 gives 30%. The reduction applies to this
+                // contact only: 10 becomes 8.
                 if (luck > Random.Range(0, 10))
                 {
-                    attackdamage *= 0.8f;
+                    damage *= 0.8f;
                 }
-                obj.GetComponent<GameManager>().DecreaseHp(attackdamage, direction);
+                obj.GetComponent<GameManager>().DecreaseHp(damage, direction);
             }
 
         }

@@ -191,6 +191,7 @@ public class Boss3attack2 : MonoBehaviour
                 float attack = PlayerSetthings.Explode();
 
                 boss3.GetComponent<Boss3>().Hplose(attack / 2);
+                damageinterval = false;
                 damagecheck = true;
                 if (hp > 0)
                 {
@@ -352,13 +353,13 @@ public class Boss3attack2 : MonoBehaviour
 
                 GameObject obj = GameObject.Find("GameManager");
                 float luck = PlayerSetthings.Luck();
-                // 0..9 as integers. The 0.8 factor is stored back into attackdamage, so it
-                // compounds across contacts.
+                float damage = attackdamage;
+                // 0..9 as integers. The 0.8 factor applies to this contact only.
                 if (luck > Random.Range(0, 10))
                 {
-                    attackdamage *= 0.8f;
+                    damage *= 0.8f;
                 }
-                obj.GetComponent<GameManager>().DecreaseHp(attackdamage, direction);
+                obj.GetComponent<GameManager>().DecreaseHp(damage, direction);
             }
 
         }

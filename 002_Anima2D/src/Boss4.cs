@@ -101,15 +101,17 @@ public class Boss4 : MonoBehaviour
     // Update is called once per frame
     void Update()
     {
-        // Covers hp lost through Hplose, which never checks for death itself. Destroy takes effect
-        // at the end of the frame, so the rest of Update still runs this frame.
-        if (hp <= 0)
+        // Covers hp lost through Hplose, which never checks for death itself. A killing trigger
+        // hit has already run its own death and closed damageinterval, so it is not run again.
+        // Destroy takes effect at the end of the frame, so the rest of Update still runs this frame.
+        if (hp <= 0 && damageinterval)
         {
             ScoreManager.KillScore(exp);
             GameObject Poisondeath;
             Poisondeath = Instantiate(poisondeath);
             Poisondeath.transform.position = transform.position;
             SoundManager.Damage();
+            Cleard();
             Destroy(this.gameObject);
 
         }
@@ -382,14 +384,13 @@ public class Boss4 : MonoBehaviour
         }
         else if (other.tag == "fireexplosion")
         {
-            // This branch starts the cooldown timer but never clears damageinterval, so explosions
-            // can hit on every touch without waiting for the cooldown.
             if (damageinterval == true)
             {
                 float qq = PlayerSetthings.Explode();
 
                 hp -= 1;
 
+                damageinterval = false;
                 damagecheck = true;
                 if (hp <= 0)
                 {
@@ -671,8 +672,8 @@ public class Boss4 : MonoBehaviour
 
     }
     /// <summary>
-    /// Lowers hp with no death check or slider update; Update handles the death on its next frame,
-    /// and the bar only catches up on the next trigger entry.
+    /// Lowers hp with no death check or slider update; Update handles the death once no hit is
+    /// cooling down, and the bar only catches up on the next trigger entry.
     /// </summary>
     public void Hplose(float damage)
     {

@@ -157,8 +157,9 @@ public class Boss5 : MonoBehaviour
             }
             else if (action == 2)
             {
-                // Play restarts the clip on every frame this action is active.
-                this.GetComponent<AudioSource>().Play();
+                // Play starts the clip again only once it has finished.
+                if (!this.GetComponent<AudioSource>().isPlaying)
+                    this.GetComponent<AudioSource>().Play();
                 try
                 {
                     // If the camera reference throws, dis2 keeps its last direction (zero at
@@ -174,7 +175,8 @@ public class Boss5 : MonoBehaviour
             }
             else if (action == 3)
             {
-                this.GetComponent<AudioSource>().Play();
+                if (!this.GetComponent<AudioSource>().isPlaying)
+                    this.GetComponent<AudioSource>().Play();
                 try
                 {
                     dis = (player.transform.position - transform.position).normalized;
@@ -270,19 +272,17 @@ public class Boss5 : MonoBehaviour
                     animator.speed = 0.1f;
                 }
             }
-            if (poisoned)
+            if (poisoned && hp > 0)
             {
                 // Poison ticks every frame, not every second, so the damage depends on frame rate.
                 // For example, poison 100 at 60 fps removes 0.6 hp per second.
                 hp -= poison / 10000;
+                slider.value = hp;
                 if (hp <= 0)
                 {
-                    // KillScore is called twice on poison death, so it awards twice the exp of
-                    // other deaths.
                     ScoreManager.KillScore(exp);
                     GameObject o = Instantiate(poisondeath);
                     o.transform.position = this.transform.position;
-                    ScoreManager.KillScore(exp);
                     GameObject o2 = Instantiate(HitI);
                     o2.transform.position = this.transform.position;
                     o2.transform.localScale = new Vector3(3, 3, (1));
@@ -409,12 +409,11 @@ public class Boss5 : MonoBehaviour
             }
             else if (other.tag == "fireexplosion")
             {
-                // This branch sets damagecheck but never clears damageinterval, so an explosion
-                // does not block the next hit.
                 if (damageinterval)
                 {
                     float fireexplosion = PlayerSetthings.Explode();
                     hp -= fireexplosion;
+                    damageinterval = false;
                     damagecheck = true;
                     if (hp <= 0)
                     {
@@ -686,7 +685,7 @@ public class Boss5 : MonoBehaviour
     }
     /// <summary>
     /// Lowers health without updating the slider or checking for death. Both happen at the next
-    /// trigger or poison tick.
+    /// trigger.
     /// </summary>
     public void Hplose(float damage)
     {
@@ -725,13 +724,13 @@ public class Boss5 : MonoBehaviour
                 }
                 GameObject gm = GameObject.Find("GameManager");
                 float luck = PlayerSetthings.Luck();
+                float damage = attackdamage;
                 if (luck > Random.Range(0, 10))
                 {
-                    // The reduction writes back into attackdamage, so each lucky roll shrinks it
-                    // for the rest of the fight.
-                    attackdamage *= 0.8f;
+                    // A lucky roll cuts this contact's damage by 20%.
+                    damage *= 0.8f;
                 }
-                gm.GetComponent<GameManager>().DecreaseHp(attackdamage, direction);
+                gm.GetComponent<GameManager>().DecreaseHp(damage, direction);
             }
         }
     }

@@ -56,13 +56,13 @@ public class Boss5attack1 : MonoBehaviour
                 direction = 1;
             }
             luck = PlayerSetthings.Luck();
+            float damage = attackdamage;
             if (luck > Random.Range(0, 10))
             {
-                // attackdamage shrinks by 20% on each lucky roll for as long as the contact lasts,
-                // so repeated stay frames compound the reduction.
-                attackdamage *= 0.8f;
+                // A lucky roll cuts this contact's damage by 20%.
+                damage *= 0.8f;
             }
-            gamemanager.GetComponent<GameManager>().DecreaseHp(attackdamage, direction);
+            gamemanager.GetComponent<GameManager>().DecreaseHp(damage, direction);
         }
     }
 }
