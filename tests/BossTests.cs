@@ -285,6 +285,13 @@ public class BossTests : SceneTest
         Hit("ice", b3); Hit("thunder", b3);
         Assert.False(b3);
         Assert.Equal(200, Exp);
+        // hp taken to zero through its attacks (Hplose) is finished by the next poison tick
+        b3 = Boss<Boss3>(3, new Vector3(4, 0, 0), 4);
+        Hit("ice", b3);
+        Host.Run(0.1f);
+        b3.Hplose(10);
+        Host.Frame();
+        Assert.False(b3);
     }
 
     [Fact]

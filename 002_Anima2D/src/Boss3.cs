@@ -264,14 +264,15 @@ public class Boss3 : MonoBehaviour
             }
 
             //毒にしているとき
-            if (poisoned == true && hp > 0)
+            if (poisoned == true)
             {
                 // Poison drains hp every frame, not every second, so the rate depends on frame
                 // rate. For example, with poison 40 the boss loses 0.01 per frame, which is 0.6
                 // per second at 60 fps.
                 hp -= poison / 4000;
                 slider.value = hp;
-                if (hp <= 0)
+                // A hit that killed has closed damageinterval and run the death already.
+                if (hp <= 0 && damageinterval)
                 {
                     ScoreManager.KillScore(exp);
                     GameObject effect = Instantiate(poisondeath); //インスタンス作成 
@@ -736,7 +737,7 @@ public class Boss3 : MonoBehaviour
 
     /// <summary>
     /// This only lowers hp. The bar, the kill check and the rewards all wait until the next trigger
-    /// hit.
+    /// hit or poison tick.
     /// </summary>
     public void Hplose(float damage)
     {

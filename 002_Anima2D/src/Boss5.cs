@@ -272,13 +272,14 @@ public class Boss5 : MonoBehaviour
                     animator.speed = 0.1f;
                 }
             }
-            if (poisoned && hp > 0)
+            if (poisoned)
             {
                 // Poison ticks every frame, not every second, so the damage depends on frame rate.
                 // For example, poison 100 at 60 fps removes 0.6 hp per second.
                 hp -= poison / 10000;
                 slider.value = hp;
-                if (hp <= 0)
+                // A hit that killed has closed damageinterval and run the death already.
+                if (hp <= 0 && damageinterval)
                 {
                     ScoreManager.KillScore(exp);
                     GameObject o = Instantiate(poisondeath);
@@ -685,7 +686,7 @@ public class Boss5 : MonoBehaviour
     }
     /// <summary>
     /// Lowers health without updating the slider or checking for death. Both happen at the next
-    /// trigger.
+    /// trigger or poison tick.
     /// </summary>
     public void Hplose(float damage)
     {
