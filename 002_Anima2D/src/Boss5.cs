@@ -157,8 +157,9 @@ public class Boss5 : MonoBehaviour
             }
             else if (action == 2)
             {
-                // Play restarts the clip on every frame this action is active.
-                this.GetComponent<AudioSource>().Play();
+                // Play starts the clip again only once it has finished.
+                if (!this.GetComponent<AudioSource>().isPlaying)
+                    this.GetComponent<AudioSource>().Play();
                 try
                 {
                     // If the camera reference throws, dis2 keeps its last direction (zero at
@@ -174,7 +175,8 @@ public class Boss5 : MonoBehaviour
             }
             else if (action == 3)
             {
-                this.GetComponent<AudioSource>().Play();
+                if (!this.GetComponent<AudioSource>().isPlaying)
+                    this.GetComponent<AudioSource>().Play();
                 try
                 {
                     dis = (player.transform.position - transform.position).normalized;
@@ -275,14 +277,13 @@ public class Boss5 : MonoBehaviour
                 // Poison ticks every frame, not every second, so the damage depends on frame rate.
                 // For example, poison 100 at 60 fps removes 0.6 hp per second.
                 hp -= poison / 10000;
-                if (hp <= 0)
+                slider.value = hp;
+                // A hit that killed has closed damageinterval and run the death already.
+                if (hp <= 0 && damageinterval)
                 {
-                    // KillScore is called twice on poison death, so it awards twice the exp of
-                    // other deaths.
                     ScoreManager.KillScore(exp);
                     GameObject o = Instantiate(poisondeath);
                     o.transform.position = this.transform.position;
-                    ScoreManager.KillScore(exp);
                     GameObject o2 = Instantiate(HitI);
                     o2.transform.position = this.transform.position;
                     o2.transform.localScale = new Vector3(3, 3, (1));
@@ -409,12 +410,11 @@ public class Boss5 : MonoBehaviour
             }
             else if (other.tag == "fireexplosion")
             {
-                // This branch sets damagecheck but never clears damageinterval, so an explosion
-                // does not block the next hit.
                 if (damageinterval)
                 {
                     float fireexplosion = PlayerSetthings.Explode();
                     hp -= fireexplosion;
+                    damageinterval = false;
                     damagecheck = true;
                     if (hp <= 0)
                     {
@@ -725,13 +725,13 @@ public class Boss5 : MonoBehaviour
                 }
                 GameObject gm = GameObject.Find("GameManager");
                 float luck = PlayerSetthings.Luck();
+                float damage = attackdamage;
                 if (luck > Random.Range(0, 10))
                 {
-                    // The reduction writes back into attackdamage, so each lucky roll shrinks it
-                    // for the rest of the fight.
-                    attackdamage *= 0.8f;
+                    // A lucky roll cuts this contact's damage by 20%.
+                    damage *= 0.8f;
                 }
-                gm.GetComponent<GameManager>().DecreaseHp(attackdamage, direction);
+                gm.GetComponent<GameManager>().DecreaseHp(damage, direction);
             }
         }
     }
