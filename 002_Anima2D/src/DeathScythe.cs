@@ -189,7 +189,7 @@ public class DeathScythe : MonoBehaviour
             {
                 act = 2;
                   if (!GetComponent<AudioSource>().isPlaying)
-                  GetComponent<AudioSource>().Play();
+                      GetComponent<AudioSource>().Play();
                 attackdelta += Time.deltaTime;
                 if (attackdelta > 2)
                 {
@@ -204,7 +204,7 @@ public class DeathScythe : MonoBehaviour
             {
                 act = 3;
                   if (!GetComponent<AudioSource>().isPlaying)
-                  GetComponent<AudioSource>().Play();
+                      GetComponent<AudioSource>().Play();
                 attackdelta += Time.deltaTime;
                 if (attackdelta > 2)
                 {

@@ -212,7 +212,7 @@ public class IcePhoenix : MonoBehaviour
                         // This sound plays while the enemy is more than 7 units away, in addition
                         // to the one played on each shot.
                         if (!GetComponent<AudioSource>().isPlaying)
-                        GetComponent<AudioSource>().Play();
+                            GetComponent<AudioSource>().Play();
                         attackdelta += Time.deltaTime;
                         if (attackdelta > 2f)
                         {
@@ -229,7 +229,7 @@ public class IcePhoenix : MonoBehaviour
                     {
                         act = 3;
                         if (!GetComponent<AudioSource>().isPlaying)
-                        GetComponent<AudioSource>().Play();
+                            GetComponent<AudioSource>().Play();
                         attackdelta += Time.deltaTime;
                         if (attackdelta > 2f)
                         {
