@@ -4,7 +4,7 @@ using UnityEngine;
 using Xunit;
 using static EnemyTests;
 
-/// <summary>The rules the enemies of issue 7 share: freezing, poison, ice break, chains, sparking, embers, scapegoat, luck, explosions.</summary>
+/// <summary>The rules the enemies share: freezing, poison, ice break, chains, sparking, embers, scapegoat, luck, explosions.</summary>
 public class EnemyRuleTests : SceneTest
 {
     /// <summary>Seeds Random so that the next Range(min, max) satisfies ok.</summary>

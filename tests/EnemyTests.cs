@@ -4,7 +4,7 @@ using UnityEngine;
 using UnityEngine.UI;
 using Xunit;
 
-/// <summary>Jobs 19 to 24: each enemy moves, attacks, is hit, hurts the player and dies in the frame loop.</summary>
+/// <summary>Enemy0, Enemy1, Enemy3, Hinokoma, Mandragora and Mimic: each moves, attacks, is hit, hurts the player and dies in the frame loop.</summary>
 public class EnemyTests : SceneTest
 {
     internal static Stage S;

@@ -3,12 +3,12 @@ using UnityEngine;
 using UnityEngine.UI;
 using Xunit;
 
-/// <summary>Jobs 25-29: Fearmist, Deadstump, DeathScythe, IcePhoenix and BeamBorn on a stage (PLAYER_HP 10, magic 1.5).</summary>
-public class EnemyTests2 : SceneTest
+/// <summary>The enemies that shoot at the player, Fearmist, Deadstump, DeathScythe, IcePhoenix and BeamBorn, on a stage (PLAYER_HP 10, magic 1.5).</summary>
+public class ShootingEnemyTests : SceneTest
 {
     readonly Stage s;
 
-    public EnemyTests2()
+    public ShootingEnemyTests()
     {
         PlayerPrefs.SetFloat("PLAYER_HP", 10);
         s = Stage.Build();
