@@ -1914,9 +1914,9 @@ public class SkillButtonController : SkillGetManager
         {
             // The attack count "MAISU" defaults to 1, so this learn stores 2, as the fixed "2"
             // message says.
-            int zanki = PlayerPrefs.GetInt("MAISU", 1);
-            zanki++;
-            PlayerPrefs.SetInt("MAISU", zanki);
+            int maisu = PlayerPrefs.GetInt("MAISU", 1);
+            maisu++;
+            PlayerPrefs.SetInt("MAISU", maisu);
             PlayerPrefs.Save();
             sp10.GetComponent<Text>().text = mastered;
             // Opens all three branches at once: 11 through line10, 15 through line14, and 17
