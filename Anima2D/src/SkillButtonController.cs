@@ -1874,10 +1874,10 @@ public class SkillButtonController : SkillGetManager
             // This branch reads "MAGIC_DAMAGE" with a default of 1.5. With no saved value, the
             // first learn stores 2.5. With a saved value, it adds 1 to that value, as skill 4
             // does.
-            float m = PlayerPrefs.GetFloat("MAGIC_DAMAGE", 1.5f);
-            m++;
-            Debug.Log("魔法攻撃" + m);
-            PlayerPrefs.SetFloat("MAGIC_DAMAGE", m);
+            float Damage = PlayerPrefs.GetFloat("MAGIC_DAMAGE", 1.5f);
+            Damage++;
+            Debug.Log("魔法攻撃" + Damage);
+            PlayerPrefs.SetFloat("MAGIC_DAMAGE", Damage);
             PlayerPrefs.Save();
             sp8.GetComponent<Text>().text = mastered;
             line8.GetComponent<Image>().fillAmount = 1;

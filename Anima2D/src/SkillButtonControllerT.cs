@@ -1758,9 +1758,9 @@ protected override void OnClick(string objectName)
             // The chain skills in the first row (1 to 4) also add 1 to the saved "CHAINING" float,
             // on top of the SkillUp call. With nothing saved, the first learn stores 0 + 1 = 1.
             // The later chain skills (11 onward) only call SkillUp.
-            float a = PlayerPrefs.GetFloat("CHAINING", 0f);
-            a++;
-            PlayerPrefs.SetFloat("CHAINING", a);
+            float chaining = PlayerPrefs.GetFloat("CHAINING", 0f);
+            chaining++;
+            PlayerPrefs.SetFloat("CHAINING", chaining);
             PlayerPrefs.Save();
             sp1.GetComponent<Text>().text = master;
             line1.GetComponent<Image>().fillAmount = 1;
@@ -1780,9 +1780,9 @@ protected override void OnClick(string objectName)
         if (number == 2)
         {
             SkillLevelUp.Class1.SkillUp("CHAINING", 1);
-            float a = PlayerPrefs.GetFloat("CHAINING", 0f);
-            a++;
-            PlayerPrefs.SetFloat("CHAINING", a);
+            float chaining = PlayerPrefs.GetFloat("CHAINING", 0f);
+            chaining++;
+            PlayerPrefs.SetFloat("CHAINING", chaining);
             PlayerPrefs.Save();
             sp2.GetComponent<Text>().text = master;
             line2.GetComponent<Image>().fillAmount = 1;
@@ -1797,9 +1797,9 @@ protected override void OnClick(string objectName)
         if (number == 3)
         {
             SkillLevelUp.Class1.SkillUp("CHAINING", 1);
-            float a = PlayerPrefs.GetFloat("CHAINING", 0f);
-            a++;
-            PlayerPrefs.SetFloat("CHAINING", a);
+            float chaining = PlayerPrefs.GetFloat("CHAINING", 0f);
+            chaining++;
+            PlayerPrefs.SetFloat("CHAINING", chaining);
             PlayerPrefs.Save();
             sp3.GetComponent<Text>().text = master;
             line3.GetComponent<Image>().fillAmount = 1;
@@ -1814,9 +1814,9 @@ protected override void OnClick(string objectName)
         if (number == 4)
         {
             SkillLevelUp.Class1.SkillUp("CHAINING", 1);
-            float a = PlayerPrefs.GetFloat("CHAINING", 0f);
-            a++;
-            PlayerPrefs.SetFloat("CHAINING", a);
+            float chaining = PlayerPrefs.GetFloat("CHAINING", 0f);
+            chaining++;
+            PlayerPrefs.SetFloat("CHAINING", chaining);
             PlayerPrefs.Save();
             sp4.GetComponent<Text>().text = master;
             // Skill 4 connects through line10 into skill 11, the same connector that Start fills
