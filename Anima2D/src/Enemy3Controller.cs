@@ -165,7 +165,7 @@ public class Enemy3Controller : MonoBehaviour
                 if (hp <= 0)
                 {
                     ScoreManager.KillScore(exp);
-                    GameObject exp1 = Instantiate(poisondeath) as GameObject;
+                    GameObject exp1 = Instantiate(poisondeath);
                     exp1.transform.position = transform.position;
                     SoundManager.Damage();
                     Destroy(gameObject);
@@ -186,7 +186,7 @@ public class Enemy3Controller : MonoBehaviour
                     // The float count rounds up in effect: Embers() of 2.5 spawns three embers.
                     for (float i = 0; i < fie; i++)
                     {
-                        var embers = Instantiate(embersPrefab, transform.position, Quaternion.identity) as GameObject;
+                        var embers = Instantiate(embersPrefab, transform.position, Quaternion.identity);
                         // Random.Range with ints excludes the maximum, so the upward push is 30 to
                         // 299 and the sideways push -200 to 199.
                         embers.GetComponent<Rigidbody2D>().AddForce(transform.up * Random.Range(30, 300));//불씨 흩뜨리기
@@ -204,16 +204,16 @@ public class Enemy3Controller : MonoBehaviour
                 if (hp <= 0)
                 {
                     ScoreManager.KillScore(exp);
-                    GameObject exp1 = Instantiate(HitF) as GameObject;
+                    GameObject exp1 = Instantiate(HitF);
                     exp1.transform.position = transform.position;
-                    GameObject exp2 = Instantiate(Killed) as GameObject;
+                    GameObject exp2 = Instantiate(Killed);
                     exp2.transform.position = transform.position;
                     SoundManager.Fire();
                     Destroy(gameObject);
                 }
                 else
                 {
-                    GameObject exp1 = Instantiate(HitF) as GameObject;
+                    GameObject exp1 = Instantiate(HitF);
                     exp1.transform.position = transform.position;
                     SoundManager.Damage();
                 }
@@ -234,16 +234,16 @@ public class Enemy3Controller : MonoBehaviour
                 if (hp <= 0)
                 {
                     ScoreManager.KillScore(exp);
-                    GameObject exp1 = Instantiate(HitF) as GameObject;
+                    GameObject exp1 = Instantiate(HitF);
                     exp1.transform.position = transform.position;
-                    GameObject exp2 = Instantiate(Killed) as GameObject;
+                    GameObject exp2 = Instantiate(Killed);
                     exp2.transform.position = transform.position;
                     SoundManager.Fire();
                     Destroy(gameObject);
                 }
                 else
                 {
-                    GameObject exp1 = Instantiate(HitF) as GameObject;
+                    GameObject exp1 = Instantiate(HitF);
                     exp1.transform.position = transform.position;
                     SoundManager.Damage();
                 }
@@ -262,16 +262,16 @@ public class Enemy3Controller : MonoBehaviour
                 if (hp <= 0)
                 {
                     ScoreManager.KillScore(exp);
-                    GameObject exp1 = Instantiate(HitF) as GameObject;
+                    GameObject exp1 = Instantiate(HitF);
                     exp1.transform.position = transform.position;
-                    GameObject exp2 = Instantiate(Killed) as GameObject;
+                    GameObject exp2 = Instantiate(Killed);
                     exp2.transform.position = transform.position;
                     SoundManager.Fire();
                     Destroy(gameObject);
                 }
                 else
                 {
-                    GameObject exp1 = Instantiate(HitF) as GameObject;
+                    GameObject exp1 = Instantiate(HitF);
                     exp1.transform.position = transform.position;
                     SoundManager.Damage();
                 }
@@ -335,16 +335,16 @@ public class Enemy3Controller : MonoBehaviour
                 if (hp <= 0)
                 {
                     ScoreManager.KillScore(exp);
-                    GameObject exp1 = Instantiate(HitI) as GameObject;
+                    GameObject exp1 = Instantiate(HitI);
                     exp1.transform.position = transform.position;
-                    GameObject exp2 = Instantiate(Killed) as GameObject;
+                    GameObject exp2 = Instantiate(Killed);
                     exp2.transform.position = transform.position;
                     SoundManager.Ice();
                     Destroy(gameObject);
                 }
                 else
                 {
-                    GameObject exp1 = Instantiate(HitI) as GameObject;
+                    GameObject exp1 = Instantiate(HitI);
                     exp1.transform.position = transform.position;
                     SoundManager.Damage();
                 }
@@ -383,16 +383,16 @@ public class Enemy3Controller : MonoBehaviour
             if (hp <= 0)
             {
                 ScoreManager.KillScore(exp);
-                GameObject exp1 = Instantiate(HitT) as GameObject;
+                GameObject exp1 = Instantiate(HitT);
                 exp1.transform.position = transform.position;
-                GameObject exp2 = Instantiate(Killed) as GameObject;
+                GameObject exp2 = Instantiate(Killed);
                 exp2.transform.position = transform.position;
                 SoundManager.Thunder();
                 Destroy(gameObject);
             }
             else
             {
-                GameObject exp1 = Instantiate(HitT) as GameObject;
+                GameObject exp1 = Instantiate(HitT);
                 exp1.transform.position = transform.position;
                 SoundManager.Damage();
             }
@@ -413,16 +413,16 @@ public class Enemy3Controller : MonoBehaviour
             if (hp <= 0)
             {
                 ScoreManager.KillScore(exp);
-                GameObject exp1 = Instantiate(HitT) as GameObject;
+                GameObject exp1 = Instantiate(HitT);
                 exp1.transform.position = transform.position;
-                GameObject exp2 = Instantiate(Killed) as GameObject;
+                GameObject exp2 = Instantiate(Killed);
                 exp2.transform.position = transform.position;
                 SoundManager.Thunder();
                 Destroy(gameObject);
             }
             else
             {
-                GameObject exp1 = Instantiate(HitT) as GameObject;
+                GameObject exp1 = Instantiate(HitT);
                 exp1.transform.position = transform.position;
                 SoundManager.Damage();
             }
@@ -440,16 +440,16 @@ public class Enemy3Controller : MonoBehaviour
                 if (hp <= 0)
                 {
                     ScoreManager.KillScore(exp);
-                    GameObject exp1 = Instantiate(HitT) as GameObject;
+                    GameObject exp1 = Instantiate(HitT);
                     exp1.transform.position = transform.position;
-                    GameObject exp2 = Instantiate(Killed) as GameObject;
+                    GameObject exp2 = Instantiate(Killed);
                     exp2.transform.position = transform.position;
                     SoundManager.Thunder();
                     Destroy(gameObject);
                 }
                 else
                 {
-                    GameObject exp1 = Instantiate(HitT) as GameObject;
+                    GameObject exp1 = Instantiate(HitT);
                     exp1.transform.position = transform.position;
                     SoundManager.Damage();
                 }
@@ -464,7 +464,7 @@ public class Enemy3Controller : MonoBehaviour
             // Takes spa*2 percent of current hp: spa 5 on 40 hp removes 4. Because it is
             // proportional, it alone never reaches zero while spa is below 50.
             hp -= (hp*spa*2)/100;
-            GameObject exp1 = Instantiate(HitT) as GameObject;
+            GameObject exp1 = Instantiate(HitT);
             exp1.transform.position = transform.position;
             SoundManager.Spark();
         }
