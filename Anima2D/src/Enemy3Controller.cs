@@ -165,8 +165,8 @@ public class Enemy3Controller : MonoBehaviour
                 if (hp <= 0)
                 {
                     ScoreManager.KillScore(exp);
-                    GameObject exp1 = Instantiate(poisondeath);
-                    exp1.transform.position = transform.position;
+                    GameObject poisondeath1 = Instantiate(poisondeath);
+                    poisondeath1.transform.position = transform.position;
                     SoundManager.Damage();
                     Destroy(gameObject);
                 }
@@ -204,17 +204,17 @@ public class Enemy3Controller : MonoBehaviour
                 if (hp <= 0)
                 {
                     ScoreManager.KillScore(exp);
-                    GameObject exp1 = Instantiate(HitF);
-                    exp1.transform.position = transform.position;
-                    GameObject exp2 = Instantiate(Killed);
-                    exp2.transform.position = transform.position;
+                    GameObject hit = Instantiate(HitF);
+                    hit.transform.position = transform.position;
+                    GameObject killed = Instantiate(Killed);
+                    killed.transform.position = transform.position;
                     SoundManager.Fire();
                     Destroy(gameObject);
                 }
                 else
                 {
-                    GameObject exp1 = Instantiate(HitF);
-                    exp1.transform.position = transform.position;
+                    GameObject hit = Instantiate(HitF);
+                    hit.transform.position = transform.position;
                     SoundManager.Damage();
                 }
             }
@@ -234,17 +234,17 @@ public class Enemy3Controller : MonoBehaviour
                 if (hp <= 0)
                 {
                     ScoreManager.KillScore(exp);
-                    GameObject exp1 = Instantiate(HitF);
-                    exp1.transform.position = transform.position;
-                    GameObject exp2 = Instantiate(Killed);
-                    exp2.transform.position = transform.position;
+                    GameObject hit = Instantiate(HitF);
+                    hit.transform.position = transform.position;
+                    GameObject killed = Instantiate(Killed);
+                    killed.transform.position = transform.position;
                     SoundManager.Fire();
                     Destroy(gameObject);
                 }
                 else
                 {
-                    GameObject exp1 = Instantiate(HitF);
-                    exp1.transform.position = transform.position;
+                    GameObject hit = Instantiate(HitF);
+                    hit.transform.position = transform.position;
                     SoundManager.Damage();
                 }
             }
@@ -262,17 +262,17 @@ public class Enemy3Controller : MonoBehaviour
                 if (hp <= 0)
                 {
                     ScoreManager.KillScore(exp);
-                    GameObject exp1 = Instantiate(HitF);
-                    exp1.transform.position = transform.position;
-                    GameObject exp2 = Instantiate(Killed);
-                    exp2.transform.position = transform.position;
+                    GameObject hit = Instantiate(HitF);
+                    hit.transform.position = transform.position;
+                    GameObject killed = Instantiate(Killed);
+                    killed.transform.position = transform.position;
                     SoundManager.Fire();
                     Destroy(gameObject);
                 }
                 else
                 {
-                    GameObject exp1 = Instantiate(HitF);
-                    exp1.transform.position = transform.position;
+                    GameObject hit = Instantiate(HitF);
+                    hit.transform.position = transform.position;
                     SoundManager.Damage();
                 }
                 Destroy(other.gameObject);
@@ -335,17 +335,17 @@ public class Enemy3Controller : MonoBehaviour
                 if (hp <= 0)
                 {
                     ScoreManager.KillScore(exp);
-                    GameObject exp1 = Instantiate(HitI);
-                    exp1.transform.position = transform.position;
-                    GameObject exp2 = Instantiate(Killed);
-                    exp2.transform.position = transform.position;
+                    GameObject hit = Instantiate(HitI);
+                    hit.transform.position = transform.position;
+                    GameObject killed = Instantiate(Killed);
+                    killed.transform.position = transform.position;
                     SoundManager.Ice();
                     Destroy(gameObject);
                 }
                 else
                 {
-                    GameObject exp1 = Instantiate(HitI);
-                    exp1.transform.position = transform.position;
+                    GameObject hit = Instantiate(HitI);
+                    hit.transform.position = transform.position;
                     SoundManager.Damage();
                 }
             }
@@ -383,17 +383,17 @@ public class Enemy3Controller : MonoBehaviour
             if (hp <= 0)
             {
                 ScoreManager.KillScore(exp);
-                GameObject exp1 = Instantiate(HitT);
-                exp1.transform.position = transform.position;
-                GameObject exp2 = Instantiate(Killed);
-                exp2.transform.position = transform.position;
+                GameObject hit = Instantiate(HitT);
+                hit.transform.position = transform.position;
+                GameObject killed = Instantiate(Killed);
+                killed.transform.position = transform.position;
                 SoundManager.Thunder();
                 Destroy(gameObject);
             }
             else
             {
-                GameObject exp1 = Instantiate(HitT);
-                exp1.transform.position = transform.position;
+                GameObject hit = Instantiate(HitT);
+                hit.transform.position = transform.position;
                 SoundManager.Damage();
             }
         }
@@ -413,17 +413,17 @@ public class Enemy3Controller : MonoBehaviour
             if (hp <= 0)
             {
                 ScoreManager.KillScore(exp);
-                GameObject exp1 = Instantiate(HitT);
-                exp1.transform.position = transform.position;
-                GameObject exp2 = Instantiate(Killed);
-                exp2.transform.position = transform.position;
+                GameObject hit = Instantiate(HitT);
+                hit.transform.position = transform.position;
+                GameObject killed = Instantiate(Killed);
+                killed.transform.position = transform.position;
                 SoundManager.Thunder();
                 Destroy(gameObject);
             }
             else
             {
-                GameObject exp1 = Instantiate(HitT);
-                exp1.transform.position = transform.position;
+                GameObject hit = Instantiate(HitT);
+                hit.transform.position = transform.position;
                 SoundManager.Damage();
             }
         }
@@ -440,17 +440,17 @@ public class Enemy3Controller : MonoBehaviour
                 if (hp <= 0)
                 {
                     ScoreManager.KillScore(exp);
-                    GameObject exp1 = Instantiate(HitT);
-                    exp1.transform.position = transform.position;
-                    GameObject exp2 = Instantiate(Killed);
-                    exp2.transform.position = transform.position;
+                    GameObject hit = Instantiate(HitT);
+                    hit.transform.position = transform.position;
+                    GameObject killed = Instantiate(Killed);
+                    killed.transform.position = transform.position;
                     SoundManager.Thunder();
                     Destroy(gameObject);
                 }
                 else
                 {
-                    GameObject exp1 = Instantiate(HitT);
-                    exp1.transform.position = transform.position;
+                    GameObject hit = Instantiate(HitT);
+                    hit.transform.position = transform.position;
                     SoundManager.Damage();
                 }
             }
@@ -464,8 +464,8 @@ public class Enemy3Controller : MonoBehaviour
             // Takes spa*2 percent of current hp: spa 5 on 40 hp removes 4. Because it is
             // proportional, it alone never reaches zero while spa is below 50.
             hp -= (hp*spa*2)/100;
-            GameObject exp1 = Instantiate(HitT);
-            exp1.transform.position = transform.position;
+            GameObject hit = Instantiate(HitT);
+            hit.transform.position = transform.position;
             SoundManager.Spark();
         }
                 slider.value = hp;//슬라이더의 value와 바인딩
