@@ -545,7 +545,7 @@ public class Mandragora : MonoBehaviour
             // Sparking takes a percentage of the current hp, doubled: with sparking 5 and hp 40,
             // hp drops by 40 * 5 * 2 / 100 = 4. Because it scales with remaining hp, this branch
             // alone never brings hp to zero and has no death check.
-            hp -= hp * sparking * (float)2 / 100f;
+            hp -= hp * sparking * 2 / 100f;
 
             GameObject HF = Instantiate(HitT);
             HF.transform.position = transform.position;
