@@ -294,21 +294,21 @@ public class Enemy3Controller : MonoBehaviour
 					poisoned = true;
 				}
 
-                float ice = PlayerSetthings.Luck();
-                float ice1 = PlayerSetthings.Icebreak();
-                float ice2 = PlayerSetthings.Icefield();
-                if(ice2 > 0)
+                float luck = PlayerSetthings.Luck();
+                float icebreak = PlayerSetthings.Icebreak();
+                float icefield = PlayerSetthings.Icefield();
+                if(icefield > 0)
                 {
                     Instantiate(icefieldPrefab, transform.position, Quaternion.identity);
-                    freezetime = ice2;
+                    freezetime = icefield;
                 }
                 // Checked before this hit's freeze roll, so a shatter needs the enemy already
                 // frozen. die is 20 to 99: Icebreak 30 plus Luck 10 gives 40, a 25 percent kill
                 // chance.
-                if (frozen && ice1 > 0)
+                if (frozen && icebreak > 0)
                 {
                     float die = Random.Range(20, 100);
-                    if (ice1 + ice > die)
+                    if (icebreak + luck > die)
                     {
                         // hp of zero still takes magicdamage below and dies through the normal
                         // kill path.
@@ -321,7 +321,7 @@ public class Enemy3Controller : MonoBehaviour
                 // chance is an integer 0 to 9, so a sum of 3 freezes 30 percent of the time and 10
                 // or more always freezes.
                 float chance = Random.Range(0, 10);
-                if (chance < ice1+ice2+ice)
+                if (chance < icebreak+icefield+luck)
                 {
                     frozen = true;
                     GetComponent<SpriteRenderer>().color = new Color(0, 0.8f, 1, 1);
@@ -355,10 +355,10 @@ public class Enemy3Controller : MonoBehaviour
         else if (other.tag == "icefield")
         {
             // Freeze roll only, with no damage and no damageinterval check.
-            float ice2 = PlayerSetthings.Icefield();
+            float icefield = PlayerSetthings.Icefield();
             float chance = Random.Range(0, 10);
-            float ice = PlayerSetthings.Luck();
-            if (chance < ice2+ice)
+            float luck = PlayerSetthings.Luck();
+            if (chance < icefield+luck)
             {
                 frozen = true;
                 GetComponent<SpriteRenderer>().color = new Color(0, 0.8f, 1, 1);
@@ -495,8 +495,8 @@ public class Enemy3Controller : MonoBehaviour
                 // die is 0 to 99, so Scapegoat 10 plus Luck 5 diverts the hit 15 percent of the
                 // time. The return skips the damage below.
                 float die = Random.Range(0, 100);
-                float ice = PlayerSetthings.Luck();
-                if(die<scp+ice)
+                float luck = PlayerSetthings.Luck();
+                if(die<scp+luck)
                 {
                     GameObject target = GameObject.Find("GameManager");
                     target.GetComponent<GameManager>().ScapeGoat(transform.position);
@@ -516,10 +516,10 @@ public class Enemy3Controller : MonoBehaviour
                     direction = 1;
                 }
                 GameObject target1 = GameObject.Find("GameManager");
-                float ice = PlayerSetthings.Luck();
+                float luck = PlayerSetthings.Luck();
                 float damage = attackdamage;
                 // The 20 percent cut applies to this touch only: 1.5 becomes 1.2.
-                if (ice > Random.Range(0, 10))
+                if (luck > Random.Range(0, 10))
                 {
                     damage *= 0.8f;
                 }

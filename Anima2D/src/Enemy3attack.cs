@@ -40,13 +40,13 @@ public class Enemy3attack : MonoBehaviour
     {
         if (other.tag == "Player")
         {
-            float a = PlayerSetthings.Scapegoat();
-            if (a > 0)
+            float scapegoat = PlayerSetthings.Scapegoat();
+            if (scapegoat > 0)
             {
-                // The int overload returns 0 to 99, so a=10 with luck=5 gives a 15% save.
-                float b = UnityEngine.Random.Range(0, 100);
+                // The int overload returns 0 to 99, so scapegoat=10 with luck=5 gives a 15% save.
+                float rand = UnityEngine.Random.Range(0, 100);
                 luck = PlayerSetthings.Luck();
-                if (b < (a + luck))
+                if (rand < (scapegoat + luck))
                 {
                     gamemanager = GameObject.Find("GameManager");
                     gamemanager.GetComponent<GameManager>().ScapeGoat(transform.position);

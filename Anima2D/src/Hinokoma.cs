@@ -182,12 +182,12 @@ public class Hinokoma : MonoBehaviour
         {
             if (damageinterval)
             {
-                float flags = PlayerSetthings.Embers();
-                if (flags > 0)
+                float embers = PlayerSetthings.Embers();
+                if (embers > 0)
                 {
                     // One ember is spawned per Embers level, each launched upward with a random
                     // sideways push and removed after 3 seconds.
-                    for (float i = 0; i < flags; i++)
+                    for (float i = 0; i < embers; i++)
                     {
                         GameObject part = Instantiate(embersPrefab, transform.position, Quaternion.identity);
                         part.GetComponent<Rigidbody2D>().AddForce((Vector2)transform.up * UnityEngine.Random.Range(30, 300));
@@ -222,9 +222,9 @@ public class Hinokoma : MonoBehaviour
             if (damageinterval)
             {
                 Debug.Log("embershit");
-                float druation = PlayerSetthings.Embers();
+                float embers = PlayerSetthings.Embers();
                 // Ember damage is half the Embers level, not a share of magic damage.
-                hp -= druation / 2;
+                hp -= embers / 2;
                 damageinterval = false;
                 damagecheck = true;
                 Destroy(other.gameObject);
@@ -298,13 +298,13 @@ public class Hinokoma : MonoBehaviour
                 }
                 float breaks = PlayerSetthings.Icebreak();
                 float lucks = PlayerSetthings.Luck();
-                float dargeon = PlayerSetthings.Icefield();
-                if (dargeon>0)
+                float icefield = PlayerSetthings.Icefield();
+                if (icefield>0)
                 {
                     Instantiate(icefieldPrefab, transform.position, Quaternion.identity);
                     // Freeze duration comes from the Icefield level, so it stays at its Inspector
                     // value until an ice hit lands with Icefield above zero.
-                    freezetime = dargeon;
+                    freezetime = icefield;
                 }
                 if (frozen && breaks > 0)
                 {
@@ -320,7 +320,7 @@ public class Hinokoma : MonoBehaviour
                 // Range(0, 10) with int arguments returns a whole number from 0 to 9, so a
                 // combined total of 10 or more always freezes.
                 float freeze = UnityEngine.Random.Range(0, 10);
-                if (freeze < breaks + dargeon + lucks)
+                if (freeze < breaks + icefield + lucks)
                 {
                     frozen = true;
                     GetComponent<SpriteRenderer>().color = new Color(0, 0.8f, 1, 1);
@@ -350,10 +350,10 @@ public class Hinokoma : MonoBehaviour
         }
         else if (other.tag == "icefield")
         {
-            float dargeon = PlayerSetthings.Icefield();
+            float icefield = PlayerSetthings.Icefield();
             float freeze = UnityEngine.Random.Range(0, 10);
             float lucks = PlayerSetthings.Luck();
-            if (freeze < dargeon + lucks)
+            if (freeze < icefield + lucks)
             {
                 frozen = true;
                 GetComponent<SpriteRenderer>().color = new Color(0, 0.8f, 1, 1);
@@ -364,8 +364,8 @@ public class Hinokoma : MonoBehaviour
         {
             if (damageinterval)
             {
-                float flags = PlayerSetthings.Chaining();
-                if (flags > 0)
+                float chaining = PlayerSetthings.Chaining();
+                if (chaining > 0)
                 {
                     PlayerSetthings.MakeChain(transform.position);
                 }
@@ -394,16 +394,16 @@ public class Hinokoma : MonoBehaviour
         {
             if (damageinterval)
             {
-                float flags = PlayerSetthings.Chaining();
+                float chaining = PlayerSetthings.Chaining();
                 // A chain hit only spreads further above Chaining level 7; below that, chains stop
                 // at this enemy.
-                if(flags > 7)
+                if(chaining > 7)
                 {
                     PlayerSetthings.MakeChain(transform.position);
                 }
                 // Chain damage is half the Chaining level, independent of the player's magic
                 // damage.
-                hp -= flags/2;
+                hp -= chaining/2;
                 damageinterval = false;
                 damagecheck = true;
                 if (hp <= 0)
@@ -428,9 +428,9 @@ public class Hinokoma : MonoBehaviour
         {
             if (damageinterval)
             {
-                float flags = PlayerSetthings.Chaining();
-                Debug.Log("骸骨は" + flags + "のダメージを受けた");
-                hp -= flags / 2;
+                float chaining = PlayerSetthings.Chaining();
+                Debug.Log("骸骨は" + chaining + "のダメージを受けた");
+                hp -= chaining / 2;
                 damageinterval = false;
                 damagecheck = true;
                 if (hp <= 0)
@@ -453,11 +453,11 @@ public class Hinokoma : MonoBehaviour
         }
         else if (other.tag == "sparking")
         {
-            float flags = PlayerSetthings.Sparking();
+            float sparking = PlayerSetthings.Sparking();
             // Sparking removes a percentage of the current hp rather than a flat amount, so it
             // never reaches zero on its own: with hp 50 and Sparking 5, hp drops by 50 * 5 * 2 /
             // 100 = 5.
-            hp -= (hp * flags * 2) / 100;
+            hp -= (hp * sparking * 2) / 100;
             GameObject effect = Instantiate(HitT);
             effect.transform.position = transform.position;
             SoundManager.Spark();
@@ -469,14 +469,14 @@ public class Hinokoma : MonoBehaviour
     {
         if (other.tag == "Player")
         {
-            float flags = PlayerSetthings.Scapegoat();
-            if(flags > 0)
+            float scapegoat = PlayerSetthings.Scapegoat();
+            if(scapegoat > 0)
             {
                 float rand = UnityEngine.Random.Range(0, 100);
                 float lucks = PlayerSetthings.Luck();
                 // A successful Scapegoat roll hands the contact to GameManager and skips the
                 // damage below entirely.
-                if (rand < flags + lucks)
+                if (rand < scapegoat + lucks)
                 {
                     var manager = GameObject.Find("GameManager").GetComponent<GameManager>();
                     manager.ScapeGoat(transform.position);

@@ -340,7 +340,7 @@ public class Mandragora : MonoBehaviour
                     poisoned = true;
                 }
                 float lucky = PlayerSetthings.Luck();
-                float it = PlayerSetthings.Icebreak(); // if frozen
+                float icebreak = PlayerSetthings.Icebreak(); // if frozen
                 float ifield = PlayerSetthings.Icefield(); // freeze chance
                 if (ifield > 0)
                 {
@@ -353,18 +353,18 @@ public class Mandragora : MonoBehaviour
                 // Icebreak only applies to an enemy that is already frozen: a roll of 0 to 9 below
                 // icebreak plus luck sets hp to 0, and the magic damage below then triggers the
                 // death branch.
-                if (frozen == true && it > 0)
+                if (frozen == true && icebreak > 0)
                 {
-                    int luck = Random.Range(0, 10);
-                    if (it + lucky > luck)
+                    int dice = Random.Range(0, 10);
+                    if (icebreak + lucky > dice)
                     {
                         hp = 0;
                     }
                 }
                 // Random.Range(0, 10) with int arguments gives 0 to 9, so the freeze chance is
                 // (icebreak + icefield + luck) in 10; a sum of 10 or more always freezes.
-                float luck2 = Random.Range(0, 10);
-                if (luck2 < it + ifield + lucky)
+                float chance = Random.Range(0, 10);
+                if (chance < icebreak + ifield + lucky)
                 {
                     frozen = true;
                     GetComponent<SpriteRenderer>().color = new Color(0, 0.8f, 1, 1);
@@ -572,9 +572,9 @@ public class Mandragora : MonoBehaviour
             {
                 // Scapegoat is rolled out of 100 here, unlike the 0 to 9 rolls used elsewhere. On
                 // success the GameManager handles it and the contact deals no damage.
-                float luck = Random.Range(0, 100);
+                float dice = Random.Range(0, 100);
                 float lucky = PlayerSetthings.Luck();
-                if (luck < scapegoat + lucky)
+                if (dice < scapegoat + lucky)
                 {
                     GameObject gamemanager = GameObject.Find("GameManager");
                     gamemanager.GetComponent<GameManager>().ScapeGoat(transform.position);
