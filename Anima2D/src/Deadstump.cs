@@ -99,7 +99,7 @@ public class Deadstump : MonoBehaviour {
 					attackdelta = 0;
 					animator.SetTrigger ("deadstump_attack");
 					GameObject clone = 
-						(GameObject)Instantiate (attackPrefab[0], transform.position, Quaternion.identity);
+						Instantiate (attackPrefab[0], transform.position, Quaternion.identity);
 					// Each attack lasts at most 4 seconds, which is longer than the 3 second spawn
 					// gap, so two can exist at once.
 					Destroy(clone,4f);
@@ -170,7 +170,7 @@ public class Deadstump : MonoBehaviour {
 					// With a float loop counter, an Embers value of 2.5 spawns three embers.
 					for (float i=0;i<fire;i++) {
 						GameObject clone = 
-							(GameObject)Instantiate (embersPrefab, this.transform.position,Quaternion.identity);
+							Instantiate (embersPrefab, this.transform.position,Quaternion.identity);
 						clone.GetComponent<Rigidbody2D>().AddForce(this.transform.up * UnityEngine.Random.Range(30,300));
 						clone.GetComponent<Rigidbody2D>().AddForce(this.transform.right * UnityEngine.Random.Range(-200,200));
 						Destroy(clone,3f);
@@ -183,16 +183,16 @@ public class Deadstump : MonoBehaviour {
 				if (hp <= 0) {
 					ScoreManager.KillScore(exp);
 					GameObject clone = 
-						(GameObject)Instantiate (HitF);
+						Instantiate (HitF);
 					clone.transform.position=transform.position;
 					GameObject clone2 = 
-						(GameObject)Instantiate (Killed);
+						Instantiate (Killed);
 					clone2.transform.position=transform.position;
 					SoundManager.Fire();
 					Destroy(gameObject);
 				} else {
 					GameObject clone = 
-						(GameObject)Instantiate (HitF);
+						Instantiate (HitF);
 					clone.transform.position=transform.position;
 					SoundManager.Damage();
 				}
@@ -209,16 +209,16 @@ public class Deadstump : MonoBehaviour {
 				if (hp <= 0) {
 					ScoreManager.KillScore(exp);
 					GameObject clone = 
-						(GameObject)Instantiate (HitF);
+						Instantiate (HitF);
 					clone.transform.position=transform.position;
 					GameObject clone2 = 
-						(GameObject)Instantiate (Killed);
+						Instantiate (Killed);
 					clone2.transform.position=transform.position;
 					SoundManager.Fire();
 					Destroy(gameObject);
 				} else {
 					GameObject clone = 
-						(GameObject)Instantiate (HitF);
+						Instantiate (HitF);
 					clone.transform.position=transform.position;
 					SoundManager.Damage ();
 				}
@@ -233,16 +233,16 @@ public class Deadstump : MonoBehaviour {
 				if (hp <= 0) {
 					ScoreManager.KillScore(exp);
 					GameObject clone = 
-						(GameObject)Instantiate (HitF);
+						Instantiate (HitF);
 					clone.transform.position=transform.position;
 					GameObject clone2 = 
-						(GameObject)Instantiate (Killed);
+						Instantiate (Killed);
 					clone2.transform.position=transform.position;
 					SoundManager.Fire();
 					Destroy(gameObject);
 				} else {
 					GameObject clone = 
-						(GameObject)Instantiate (HitF);
+						Instantiate (HitF);
 					clone.transform.position=transform.position;
 					SoundManager.Damage();
 				}
@@ -255,7 +255,7 @@ public class Deadstump : MonoBehaviour {
 				// Only the first poisoning spawns the effect, but each ice hit stores the current
 				// poison value.
 				if(poison>0 && poisoned==false){
-					GameObject clone = (GameObject) Instantiate (poisonPrefab,this.transform.position,Quaternion.identity);
+					GameObject clone = Instantiate (poisonPrefab,this.transform.position,Quaternion.identity);
 					clone.transform.parent = transform;
 					poisoned=true;
 				}
@@ -292,16 +292,16 @@ public class Deadstump : MonoBehaviour {
 				if (hp <= 0) {
 					ScoreManager.KillScore(exp);
 					GameObject clone = 
-						(GameObject)Instantiate (HitI);
+						Instantiate (HitI);
 					clone.transform.position=transform.position;
 					GameObject clone2 = 
-						(GameObject)Instantiate (Killed);
+						Instantiate (Killed);
 					clone2.transform.position=transform.position;
 					SoundManager.Ice();
 					Destroy(gameObject);
 				} else {
 					GameObject clone = 
-						(GameObject)Instantiate (HitI);
+						Instantiate (HitI);
 					clone.transform.position=transform.position;
 					SoundManager.Damage();
 				}
@@ -329,16 +329,16 @@ public class Deadstump : MonoBehaviour {
 			if (hp <= 0) {
 				ScoreManager.KillScore(exp);
 				GameObject clone = 
-					(GameObject)Instantiate (HitT);
+					Instantiate (HitT);
 				clone.transform.position=transform.position;
 				GameObject clone2 = 
-					(GameObject)Instantiate (Killed);
+					Instantiate (Killed);
 				clone2.transform.position=transform.position;
 				SoundManager.Thunder();
 				Destroy(gameObject);
 			} else {
 				GameObject clone = 
-					(GameObject)Instantiate (HitT);
+					Instantiate (HitT);
 				clone.transform.position=transform.position;
 				SoundManager.Damage();
 			}
@@ -355,16 +355,16 @@ public class Deadstump : MonoBehaviour {
 			if (hp <= 0) {
 				ScoreManager.KillScore(exp);
 				GameObject clone = 
-					(GameObject)Instantiate (HitT);
+					Instantiate (HitT);
 				clone.transform.position=transform.position;
 				GameObject clone2 = 
-					(GameObject)Instantiate (Killed);
+					Instantiate (Killed);
 				clone2.transform.position=transform.position;
 				SoundManager.Thunder();
 				Destroy(gameObject);
 			} else {
 				GameObject clone = 
-					(GameObject)Instantiate (HitT);
+					Instantiate (HitT);
 				clone.transform.position=transform.position;
 				SoundManager.Damage();
 			}
@@ -379,16 +379,16 @@ public class Deadstump : MonoBehaviour {
 				if (hp <= 0) {
 					ScoreManager.KillScore(exp);
 					GameObject clone = 
-						(GameObject)Instantiate (HitT);
+						Instantiate (HitT);
 					clone.transform.position=transform.position;
 					GameObject clone2 = 
-						(GameObject)Instantiate (Killed);
+						Instantiate (Killed);
 					clone2.transform.position=transform.position;
 					SoundManager.Thunder();
 					Destroy(gameObject);
 				} else {
 					GameObject clone = 
-						(GameObject)Instantiate (HitT);
+						Instantiate (HitT);
 					clone.transform.position=transform.position;
 					SoundManager.Damage();
 				}
@@ -400,7 +400,7 @@ public class Deadstump : MonoBehaviour {
 			// sparking 5 at 40 hp removes 4, so this alone never kills.
 			hp -= hp * sparking * 2 / 100;
 			GameObject clone = 
-				(GameObject)Instantiate (HitT);
+				Instantiate (HitT);
 			clone.transform.position=transform.position;
 			SoundManager.Spark();
 		}
