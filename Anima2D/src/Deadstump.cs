@@ -430,7 +430,7 @@ public class Deadstump : MonoBehaviour {
 				if (player.transform.position.x <this.transform.position.x) {
 					direction = -1;
 				}else{
-					direction=(int)1;
+					direction=1;
 				}
 				GameObject gamemanager = GameObject.Find ("GameManager");
 				float luck = PlayerSetthings.Luck();

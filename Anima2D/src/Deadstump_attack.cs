@@ -51,7 +51,7 @@ public class Deadstump_attack : MonoBehaviour {
 			if (player.transform.position.x <this.transform.position.x) {
 				direction = -1;
 			}else{
-				direction=(int)1;
+				direction=1;
 			}
 
 			gamemanager = GameObject.Find ("GameManager");
