@@ -23,13 +23,13 @@ public class BeamBorn : MonoBehaviour
     {
         if (other.tag == "Player")
         {
-            float a = PlayerSetthings.Scapegoat();
-            if (a > 0)
+            float scapegoat = PlayerSetthings.Scapegoat();
+            if (scapegoat > 0)
             {
                 // The int overload returns 0 to 99, so the save chance is scapegoat plus luck
                 // percent.
-                float b = UnityEngine.Random.Range(0, 100); ;
-                if (b < (a + luck))
+                float chance = UnityEngine.Random.Range(0, 100); ;
+                if (chance < (scapegoat + luck))
                 {
                     gamemanager.GetComponent<GameManager>().ScapeGoat(transform.position);
                     return;

@@ -562,12 +562,12 @@ public class DeathScythe : MonoBehaviour
           float scapegoat = PlayerSetthings.Scapegoat();
           if (scapegoat > 0)
           {
-            float a=Random.Range(20,100);
+            float chance=Random.Range(20,100);
             float myluck = PlayerSetthings.Luck();
-            if (a < scapegoat + myluck)
+            if (chance < scapegoat + myluck)
             {
-                GameObject g = GameObject.Find("GameManager");
-                g.GetComponent<GameManager>().ScapeGoat(transform.position);
+                GameObject manager = GameObject.Find("GameManager");
+                manager.GetComponent<GameManager>().ScapeGoat(transform.position);
                 return;
             }
           }

@@ -50,17 +50,17 @@ public class DeathscytheAttack : MonoBehaviour
     {
         if (other.tag == "Player")  //プレイヤーに衝突したとき
         {
-            GameObject g = GameObject.Find("GameManager");
+            GameObject gamemanager = GameObject.Find("GameManager");
             float scapegoat = PlayerSetthings.Scapegoat();
             if (scapegoat > 0)
             {
                 // Unlike the boss's contact check, the scapegoat roll here adds no luck and uses a
                 // range of 0 to 99.
-                float a=Random.Range(0,100);
-                if (a < scapegoat)
+                float chance=Random.Range(0,100);
+                if (chance < scapegoat)
                 {
-                    g = GameObject.Find("GameManager");
-                    g.GetComponent<GameManager>().ScapeGoat(transform.position);
+                    gamemanager = GameObject.Find("GameManager");
+                    gamemanager.GetComponent<GameManager>().ScapeGoat(transform.position);
                     return;
                 }
             }
@@ -74,7 +74,7 @@ public class DeathscytheAttack : MonoBehaviour
             float damage = attackdamage;
             // The luck reduction applies to this hit only.
             if(luck > Random.Range(10,100)) {damage *= 0.8f;};
-            g.GetComponent<GameManager>().DecreaseHp(damage, direction);  //プレイヤーを攻撃するメソッド呼び出し
+            gamemanager.GetComponent<GameManager>().DecreaseHp(damage, direction);  //プレイヤーを攻撃するメソッド呼び出し
         }
         if (other.tag == "fire")
         {
