@@ -407,8 +407,8 @@ public class DeathScythe : MonoBehaviour
           }
           // Freeze chance: icebreak plus icefield plus luck must exceed a roll of 10 to 99, so a
           // sum of 10 or less never freezes.
-          float f=Random.Range(10,100);
-          if(f<icebreak + icefield + luck)
+          float icechance=Random.Range(10,100);
+          if(icechance<icebreak + icefield + luck)
           {
             frozen = true;
             GetComponent<SpriteRenderer>().color=new Color(0, 0.8f, 1, 1.0f);
@@ -441,9 +441,9 @@ public class DeathScythe : MonoBehaviour
         if (other.tag == "icefield")
         {
           float icefield = PlayerSetthings.Icefield();
-          float f2=Random.Range(20,100);
+          float icechance=Random.Range(20,100);
           float myluck = PlayerSetthings.Luck();
-          if(f2<icefield + myluck)
+          if(icechance<icefield + myluck)
           {
             frozen = true;
             GetComponent<SpriteRenderer>().color=new Color(0, 0.8f, 1, 1.0f);
