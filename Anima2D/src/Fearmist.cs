@@ -197,8 +197,8 @@ public class Fearmist : MonoBehaviour
                 if (hp <= 0)
                 {
                     ScoreManager.KillScore(exp);
-                    GameObject h3 = Instantiate(poisondeath);
-                    h3.transform.position = transform.position;
+                    GameObject poisondead = Instantiate(poisondeath);
+                    poisondead.transform.position = transform.position;
                     SoundManager.Damage();
                     Destroy(gameObject);
                 }
@@ -222,10 +222,10 @@ public class Fearmist : MonoBehaviour
                     // spawns 3 embers.
                     for (int i = 0; i < a; i++)
                     {
-                        GameObject h = Instantiate(embersPrefab, transform.position, Quaternion.identity);
-                        h.GetComponent<Rigidbody2D>().AddForce(transform.up * UnityEngine.Random.Range(30, 300));
-                        h.GetComponent<Rigidbody2D>().AddForce(transform.right * UnityEngine.Random.Range(-200, 200));
-                        Destroy(h, 3f);
+                        GameObject ember = Instantiate(embersPrefab, transform.position, Quaternion.identity);
+                        ember.GetComponent<Rigidbody2D>().AddForce(transform.up * UnityEngine.Random.Range(30, 300));
+                        ember.GetComponent<Rigidbody2D>().AddForce(transform.right * UnityEngine.Random.Range(-200, 200));
+                        Destroy(ember, 3f);
                     }
                 }
                 animator.SetTrigger("damaged");
@@ -239,18 +239,18 @@ public class Fearmist : MonoBehaviour
                     GameObject s = GameObject.Find("voicemanager");
 
                     ScoreManager.KillScore(exp);
-                    GameObject h2 = Instantiate(HitF);
-                    h2.transform.position = transform.position;
-                    GameObject h3 = Instantiate(Killed);
-                    h3.transform.position = transform.position;
+                    GameObject hit = Instantiate(HitF);
+                    hit.transform.position = transform.position;
+                    GameObject killed = Instantiate(Killed);
+                    killed.transform.position = transform.position;
                     SoundManager.Fire();
                     Destroy(gameObject);
 
                 }
                 else
                 {
-                    GameObject h2 = Instantiate(HitF);
-                    h2.transform.position = transform.position;
+                    GameObject hit = Instantiate(HitF);
+                    hit.transform.position = transform.position;
                     SoundManager.Damage();
                 }
             }
@@ -269,18 +269,18 @@ public class Fearmist : MonoBehaviour
                 if (hp <= 0)
                 {
                     ScoreManager.KillScore(exp);
-                    GameObject h2 = Instantiate(HitF);
-                    h2.transform.position = transform.position;
-                    GameObject h3 = Instantiate(Killed);
-                    h3.transform.position = transform.position;
+                    GameObject hit = Instantiate(HitF);
+                    hit.transform.position = transform.position;
+                    GameObject killed = Instantiate(Killed);
+                    killed.transform.position = transform.position;
                     SoundManager.Fire();
                     Destroy(gameObject);
 
                 }
                 else
                 {
-                    GameObject h2 = Instantiate(HitF);
-                    h2.transform.position = transform.position;
+                    GameObject hit = Instantiate(HitF);
+                    hit.transform.position = transform.position;
                     SoundManager.Damage();
                 }
             }
@@ -298,18 +298,18 @@ public class Fearmist : MonoBehaviour
                 if (hp <= 0)
                 {
                     ScoreManager.KillScore(exp);
-                    GameObject h2 = Instantiate(HitF);
-                    h2.transform.position = transform.position;
-                    GameObject h3 = Instantiate(Killed);
-                    h3.transform.position = transform.position;
+                    GameObject hit = Instantiate(HitF);
+                    hit.transform.position = transform.position;
+                    GameObject killed = Instantiate(Killed);
+                    killed.transform.position = transform.position;
                     SoundManager.Fire();
                     Destroy(gameObject);
 
                 }
                 else
                 {
-                    GameObject h2 = Instantiate(HitF);
-                    h2.transform.position = transform.position;
+                    GameObject hit = Instantiate(HitF);
+                    hit.transform.position = transform.position;
                     SoundManager.Damage();
                 }
                 Destroy(other.gameObject);
@@ -324,8 +324,8 @@ public class Fearmist : MonoBehaviour
                 // poison rate used in Update.
                 if (poison > 0 && poisoned==false)
                 {
-                    GameObject h = Instantiate(poisonPrefab, transform.position, Quaternion.identity);
-                    h.transform.parent = transform;
+                    GameObject poisoneffect = Instantiate(poisonPrefab, transform.position, Quaternion.identity);
+                    poisoneffect.transform.parent = transform;
                     poisoned = true;
                 }
 
@@ -370,18 +370,18 @@ public class Fearmist : MonoBehaviour
                 if (hp <= 0)
                 {
                     ScoreManager.KillScore(exp);
-                    GameObject h2 = Instantiate(HitI);
-                    h2.transform.position = transform.position;
-                    GameObject h3 = Instantiate(Killed);
-                    h3.transform.position = transform.position;
+                    GameObject hit = Instantiate(HitI);
+                    hit.transform.position = transform.position;
+                    GameObject killed = Instantiate(Killed);
+                    killed.transform.position = transform.position;
                     SoundManager.Ice();
                     Destroy(gameObject);
 
                 }
                 else
                 {
-                    GameObject h2 = Instantiate(HitI);
-                    h2.transform.position = transform.position;
+                    GameObject hit = Instantiate(HitI);
+                    hit.transform.position = transform.position;
                     SoundManager.Damage();
                 }
             }
@@ -420,10 +420,10 @@ public class Fearmist : MonoBehaviour
             {
                 ScoreManager.KillScore(exp);
 
-                GameObject h2 = Instantiate(HitT);
-                h2.transform.position = transform.position;
-                GameObject h3 = Instantiate(Killed);
-                h3.transform.position = transform.position;
+                GameObject hit = Instantiate(HitT);
+                hit.transform.position = transform.position;
+                GameObject killed = Instantiate(Killed);
+                killed.transform.position = transform.position;
                 SoundManager.Thunder();
 
                 Destroy(gameObject);
@@ -431,8 +431,8 @@ public class Fearmist : MonoBehaviour
             }
             else
             {
-                GameObject h2 = Instantiate(HitT);
-                h2.transform.position = transform.position;
+                GameObject hit = Instantiate(HitT);
+                hit.transform.position = transform.position;
                 SoundManager.Damage();
             }
         }
@@ -458,18 +458,18 @@ public class Fearmist : MonoBehaviour
             {
                 ScoreManager.KillScore(exp);
 
-                GameObject h2 = Instantiate(HitT);
-                h2.transform.position = transform.position;
-                GameObject h3 = Instantiate(Killed);
-                h3.transform.position = transform.position;
+                GameObject hit = Instantiate(HitT);
+                hit.transform.position = transform.position;
+                GameObject killed = Instantiate(Killed);
+                killed.transform.position = transform.position;
                 SoundManager.Thunder();
                 Destroy(gameObject);
 
             }
             else
             {
-                GameObject h2 = Instantiate(HitT);
-                h2.transform.position = transform.position;
+                GameObject hit = Instantiate(HitT);
+                hit.transform.position = transform.position;
                 SoundManager.Damage();
             }
 
@@ -493,10 +493,10 @@ public class Fearmist : MonoBehaviour
                 {
                     ScoreManager.KillScore(exp);
 
-                    GameObject h2 = Instantiate(HitT);
-                    h2.transform.position = transform.position;
-                    GameObject h3 = Instantiate(Killed);
-                    h3.transform.position = transform.position;
+                    GameObject hit = Instantiate(HitT);
+                    hit.transform.position = transform.position;
+                    GameObject killed = Instantiate(Killed);
+                    killed.transform.position = transform.position;
                     SoundManager.Thunder();
 
                     Destroy(gameObject);
@@ -504,8 +504,8 @@ public class Fearmist : MonoBehaviour
                 }
                 else
                 {
-                    GameObject h2 = Instantiate(HitT);
-                    h2.transform.position = transform.position;
+                    GameObject hit = Instantiate(HitT);
+                    hit.transform.position = transform.position;
                     SoundManager.Damage();
                 }
             }
@@ -519,8 +519,8 @@ public class Fearmist : MonoBehaviour
             // has no death check.
             hp -= hp * spark * 2 / 100;
 
-            GameObject h2 = Instantiate(HitT);
-            h2.transform.position = transform.position;
+            GameObject hit = Instantiate(HitT);
+            hit.transform.position = transform.position;
             SoundManager.Spark();
         }
 
