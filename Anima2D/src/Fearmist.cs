@@ -214,13 +214,13 @@ public class Fearmist : MonoBehaviour
         if (other.tag == "fire")
         {
             if (damageinterval == true) { 
-                float a = PlayerSetthings.Embers();
+                float embers = PlayerSetthings.Embers();
 
-                if (a > 0)
+                if (embers > 0)
                 {
-                    // The loop runs while i < a, so a fractional level rounds up. For example, 2.5
+                    // The loop runs while i < embers, so a fractional level rounds up. For example, 2.5
                     // spawns 3 embers.
-                    for (int i = 0; i < a; i++)
+                    for (int i = 0; i < embers; i++)
                     {
                         GameObject ember = Instantiate(embersPrefab, transform.position, Quaternion.identity);
                         ember.GetComponent<Rigidbody2D>().AddForce(transform.up * UnityEngine.Random.Range(30, 300));
@@ -260,9 +260,9 @@ public class Fearmist : MonoBehaviour
             if (damageinterval == true)
             {
                 Debug.Log("embershit");
-                float a = PlayerSetthings.Embers();
+                float embers = PlayerSetthings.Embers();
                 animator.SetTrigger("damaged");
-                hp -= a;
+                hp -= embers;
                 damageinterval = false;
                 damagecheck = true;
                 Destroy(other.gameObject);
@@ -289,9 +289,9 @@ public class Fearmist : MonoBehaviour
         {
             if (damageinterval == true)
             {
-                float a = PlayerSetthings.Explode();
+                float explode = PlayerSetthings.Explode();
                 animator.SetTrigger("damaged");
-                hp -= a;
+                hp -= explode;
                 damageinterval = false;
                 damagecheck = true;
 
@@ -331,29 +331,29 @@ public class Fearmist : MonoBehaviour
 
                 float luck = PlayerSetthings.Luck();
 
-                float th = PlayerSetthings.Icebreak();
-                float th2 = PlayerSetthings.Icefield();
-                if (th2 > 0)
+                float icebreak = PlayerSetthings.Icebreak();
+                float icefield = PlayerSetthings.Icefield();
+                if (icefield > 0)
                 {
                     Instantiate(icefieldPrefab, transform.position, Quaternion.identity);
                     // A nonzero ice-field level also replaces the freeze duration for this enemy.
-                    freezetime = th2;
+                    freezetime = icefield;
                 }
 
-                if (frozen == true && th > 0)
+                if (frozen == true && icebreak > 0)
                 {
                     // Ice-break roll, 10 to 49. It applies only to an already frozen enemy. For
                     // example, break 20 plus luck 5 kills on rolls of 10 to 24.
-                    int th1 = UnityEngine.Random.Range(10, 50);
-                    if (th + luck > th1)
+                    int icebreakR = UnityEngine.Random.Range(10, 50);
+                    if (icebreak + luck > icebreakR)
                     {
                         hp = 0;
                     }
                 }
                 // The roll is 0 to 9, so the freeze chance is (break + field + luck) / 10, and any
                 // total of 10 or more always freezes.
-                float a = UnityEngine.Random.Range(0, 10);
-                if (a < th + th2 + luck)
+                float icechance = UnityEngine.Random.Range(0, 10);
+                if (icechance < icebreak + icefield + luck)
                 {
                     frozen = true;
                     this.GetComponent<SpriteRenderer>().color = new Color(0, 0.8f, 1, 1);
@@ -389,10 +389,10 @@ public class Fearmist : MonoBehaviour
         else if (other.tag == "icefield")
         {
             // Ice-field contact can freeze but does no damage and ignores the hit window.
-            float th = PlayerSetthings.Icefield();
-            float pro = UnityEngine.Random.Range(0, 10);
+            float icefield = PlayerSetthings.Icefield();
+            float icechance = UnityEngine.Random.Range(0, 10);
             float luck = PlayerSetthings.Luck();
-            if (pro < th + luck)
+            if (icechance < icefield + luck)
             {
                 frozen = true;
                 this.GetComponent<SpriteRenderer>().color = new Color(0, 0.8f, 1, 1);
@@ -532,14 +532,14 @@ public class Fearmist : MonoBehaviour
     {
         if (other.tag == "Player")
         {
-            float a = PlayerSetthings.Scapegoat();
-            if (a > 0)
+            float scapegoat = PlayerSetthings.Scapegoat();
+            if (scapegoat > 0)
             {
                 // Scapegoat roll, 0 to 99. The effect triggers when the roll is below level +
                 // luck, and in that case the player takes no contact damage.
-                float pro = UnityEngine.Random.Range(0, 100);
+                float chance = UnityEngine.Random.Range(0, 100);
                 float luck = PlayerSetthings.Luck();
-                if (pro < a + luck)
+                if (chance < scapegoat + luck)
                 {
                     GameObject manager = GameObject.Find("GameManager");
                     manager.GetComponent<GameManager>().ScapeGoat(transform.position);
@@ -562,11 +562,11 @@ public class Fearmist : MonoBehaviour
                             direction = 1;
                         }
                         GameObject manager = GameObject.Find("GameManager");
-                        float l = PlayerSetthings.Luck();
+                        float lucky = PlayerSetthings.Luck();
                         float damage = attackdamage;
                         // When luck beats a roll of 10 to 19, this contact's damage is cut by 20%
                         // (1.5 → 1.2).
-                        if(l>UnityEngine.Random.Range(10, 20))
+                        if(lucky>UnityEngine.Random.Range(10, 20))
                         {
                             damage *= 0.8f;
                         }
@@ -590,9 +590,9 @@ public class Fearmist : MonoBehaviour
                         direction = 1;
                     }
                     GameObject manager = GameObject.Find("GameManager");
-                    float l = PlayerSetthings.Luck();
+                    float lucky = PlayerSetthings.Luck();
                     float damage = attackdamage;
-                    if (l > UnityEngine.Random.Range(10, 20))
+                    if (lucky > UnityEngine.Random.Range(10, 20))
                     {
                         damage *= 0.8f;
                     }
