@@ -49,11 +49,11 @@ public class IcePhoenix : MonoBehaviour
         //Canvas未入れ忘れ防止
 
 
-        foreach (Transform n in canvas.transform)
+        foreach (Transform child in canvas.transform)
         {
-            if (n.name == "Slider")
+            if (child.name == "Slider")
             {
-                slider = n.GetComponent<Slider>();
+                slider = child.GetComponent<Slider>();
                
             }
           
@@ -299,8 +299,8 @@ public class IcePhoenix : MonoBehaviour
                 if (hp <= 0)
                 {
                     ScoreManager.KillScore(exp);
-                    GameObject N = Instantiate(poisondeath);
-                    N.transform.position = transform.position;
+                    GameObject poisondead = Instantiate(poisondeath);
+                    poisondead.transform.position = transform.position;
                     SoundManager.Damage();
                     Destroy(this.gameObject);
                 }
@@ -332,10 +332,10 @@ public class IcePhoenix : MonoBehaviour
                     for (float i = 0; i < embers; i++)
                     {
                         //残火によるダメージ
-                        GameObject N = Instantiate(embersPrefab, transform.position, Quaternion.identity);
-                        N.GetComponent<Rigidbody2D>().AddForce((transform.up * Random.Range(30, 300)));
-                        N.GetComponent<Rigidbody2D>().AddForce((transform.right * Random.Range(-200, 200)));
-                        Destroy(N, 3f);
+                        GameObject ember = Instantiate(embersPrefab, transform.position, Quaternion.identity);
+                        ember.GetComponent<Rigidbody2D>().AddForce((transform.up * Random.Range(30, 300)));
+                        ember.GetComponent<Rigidbody2D>().AddForce((transform.right * Random.Range(-200, 200)));
+                        Destroy(ember, 3f);
                     }
                 }
              
@@ -469,8 +469,8 @@ public class IcePhoenix : MonoBehaviour
                 // a second poison effect.
                 if (poison > 0 && poisoned == false)
                 {
-                    GameObject H = Instantiate(poisonPrefab, transform.position, Quaternion.identity);
-                    H.transform.parent = transform;
+                    GameObject poisoneffect = Instantiate(poisonPrefab, transform.position, Quaternion.identity);
+                    poisoneffect.transform.parent = transform;
                     poisoned = true;
                 }
 
@@ -712,14 +712,14 @@ public class IcePhoenix : MonoBehaviour
         if (other.tag == "Player")
         {
             //スケープゴートを所持しているならばその効果を発揮する
-            float sg = PlayerSetthings.Scapegoat();
-            if (sg > 0)
+            float scapegoat = PlayerSetthings.Scapegoat();
+            if (scapegoat > 0)
             {
                 float rand = Random.Range(0, 100);
                 float luck = PlayerSetthings.Luck();
-                // Scapegoat prevents contact damage when the 0 to 100 roll falls under sg plus
+                // Scapegoat prevents contact damage when the 0 to 100 roll falls under scapegoat plus
                 // luck.
-                if (rand < (sg + luck))
+                if (rand < (scapegoat + luck))
                 {
                     GameObject GM = GameObject.Find("GameManager");
                     GM.GetComponent<GameManager>().ScapeGoat(transform.position);
