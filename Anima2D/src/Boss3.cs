@@ -68,7 +68,7 @@ public class Boss3 : MonoBehaviour
     /// the arrival effect. -2 moves the boss to the arrival point. -3 waits for the next random
     /// pick.
     /// </summary>
-    private int num;//行動番号
+    private int action;//行動番号
 
     public GameObject bornprefab;//ボス1種の出現エフェクト
     private Vector3 bornposition;//出現位置
@@ -104,7 +104,7 @@ public class Boss3 : MonoBehaviour
         poisoned = false;
 
         span = 0;
-        num = 0;
+        action = 0;
     }
 
     // Update is called once per frame
@@ -142,12 +142,12 @@ public class Boss3 : MonoBehaviour
                 //攻撃がいつもランダムだと怪しいので、規則化
                 if (span > 4)
                 {
-                    // At this point num is 0, 1 or 2 only in the frame it was picked. Those
-                    // branches change num in that same frame, so the checks below only see -1, -2
-                    // or -3.
+                    // At this point action is 0, 1 or 2 only in the frame it was picked. Those
+                    // branches change action in that same frame, so the checks below only see -1,
+                    // -2 or -3.
                     span = 0;//リセット
 
-                    if (num == -1)
+                    if (action == -1)
                     {
                         // Random.Range with ints excludes the upper bound, so x is a whole number
                         // from -5 to 4.
@@ -155,7 +155,7 @@ public class Boss3 : MonoBehaviour
                         GameObject bn = Instantiate(bornprefab, bornposition, Quaternion.identity);
                         Destroy(bn, 2);
 
-                        num = -2;
+                        action = -2;
                         // Setting the timer to 3 instead of 0 makes the next step come after about
                         // 1 second, not 4. The teleport therefore lands about 1 second after its
                         // warning effect, and the next attack comes about 1 second after that.
@@ -163,21 +163,21 @@ public class Boss3 : MonoBehaviour
                         return;
                     }
 
-                    if (num == -2)
+                    if (action == -2)
                     {
                         // bornposition is only assigned in the -1 step. That step always runs just
                         // before this one, so the boss lands where the warning effect appeared.
                         this.transform.position = bornposition;
-                        num = -3;
+                        action = -3;
                         span = 3;
                         return;
                     }
 
                     // The int overload returns 0, 1 or 2, each with equal chance.
-                    num = Random.Range(0, 3);
+                    action = Random.Range(0, 3);
                 }
 
-                if (num == 0)
+                if (action == 0)
                 {
                     GameObject bn = Instantiate(bornprefab, this.transform.position, Quaternion.identity);
                     Destroy(bn, 1);
@@ -198,9 +198,9 @@ public class Boss3 : MonoBehaviour
                     this.transform.position -= new Vector3(0, -100, 0);//退避
                     // The attack runs once per pick. Setting -1 here stops it repeating on the
                     // next frame.
-                    num = -1;
+                    action = -1;
                 }
-                else if (num == 1)
+                else if (action == 1)
                 {
                     GameObject bn = Instantiate(bornprefab, this.transform.position, Quaternion.identity);
                     Destroy(bn, 1);
@@ -212,15 +212,15 @@ public class Boss3 : MonoBehaviour
                     attack.GetComponent<Rigidbody2D>().AddForce(transform.right * Random.Range(1000, 1200) * lookat);
 
                     this.transform.position -= new Vector3(0, -100, 0);//退避
-                    num = -1;
+                    action = -1;
                 }
-                else if (num == 2)
+                else if (action == 2)
                 {
                     GameObject attack = Instantiate(attackprefab3, this.transform.position, Quaternion.identity);
                     Destroy(attack, 4);
                     // With -3 the summon happens once, and the boss stays where it is for the next
                     // 4 seconds.
-                    num = -3;
+                    action = -3;
                 }
             }
 

@@ -49,7 +49,7 @@ public class Boss4 : MonoBehaviour
     float dangeraction;
     bool alert;
     float span;
-    int num;
+    int action;
     public GameObject bornprefab;
     Vector3 bornposition;
     public Button[] controlbutton;
@@ -77,14 +77,14 @@ public class Boss4 : MonoBehaviour
         magicdamage = PlayerSetthings.MagicDamage();
         poisoned = false;
         span = 0;
-        num = 0;
+        action = 0;
         laser = false;
         avoidcount = 0;
         gm = GameObject.Find("GameManager");
     }
     /// <summary>
     /// Runs three seconds after the laser charge begins. If a dodge already cleared laser, no shot
-    /// is fired, but num is still set to -2 so the boss goes on to the reappear step.
+    /// is fired, but action is still set to -2 so the boss goes on to the reappear step.
     /// </summary>
     void Laser() {
         if (laser)
@@ -92,10 +92,10 @@ public class Boss4 : MonoBehaviour
             GameObject attack = Instantiate(attackprefab, transform.position + new Vector3(0, -1, 0), Quaternion.identity);
             Destroy(attack, 2);
             laser = false;
-            num = -2;
+            action = -2;
 
         }
-        num = -2;
+        action = -2;
 
     }
     // Update is called once per frame
@@ -146,38 +146,38 @@ public class Boss4 : MonoBehaviour
                 span += Time.deltaTime;
                 if (span>5) {
                     span = 0;
-                    // num -1: a marker is spawned at a random floor point and that point is kept
+                    // action -1: a marker is spawned at a random floor point and that point is kept
                     // in bornposition. Random.Range with ints returns -5 to 4, so x never reaches
                     // 5.
-                    if (num == -1)
+                    if (action == -1)
                     {
                         bornposition = new Vector3(Random.Range(-5, 5), -3.3f, 0);
                         GameObject bor;
                         bor = Instantiate(bornprefab, bornposition, Quaternion.identity);
                         Destroy(bor, 2f);
-                        num = -2;
+                        action = -2;
                         span = 3;
                         return;
                     }
-                    // num -2: the boss moves to the last chosen bornposition. Before any -1 step
+                    // action -2: the boss moves to the last chosen bornposition. Before any -1 step
                     // has run, bornposition is still its default (0,0,0).
-                    if (num == -2)
+                    if (action == -2)
                     {
                         transform.position = bornposition;
-                        num = -3;
+                        action = -3;
                         span = 3;
                         return;
                     }
-                    // Int Random.Range excludes the upper bound, so this picks 0, 1 or 2. num -3
+                    // Int Random.Range excludes the upper bound, so this picks 0, 1 or 2. action -3
                     // is only a resting state and falls through to a new pick the next time span
                     // passes 5.
-                    num = Random.Range(0, 3);
+                    action = Random.Range(0, 3);
                     
 
                 }
-                // num stays 0 while the laser charges, so this branch is entered every frame. The
-                // laser flag makes sure the charge and the Invoke start only once per attack.
-                if (num == 0)
+                // action stays 0 while the laser charges, so this branch is entered every frame.
+                // The laser flag makes sure the charge and the Invoke start only once per attack.
+                if (action == 0)
                 {
                     if (laser == false)
                     {
@@ -195,7 +195,7 @@ public class Boss4 : MonoBehaviour
 
                     }
                 }       
-                else if (num == 1)
+                else if (action == 1)
                 {
                     GameObject bor;
                     bor = Instantiate(bornprefab, transform.position, Quaternion.identity);
@@ -210,17 +210,17 @@ public class Boss4 : MonoBehaviour
                     // Subtracting (0,-100,0) moves the boss 100 units up, out of view, until the
                     // -1 and -2 steps bring it back down to the floor.
                     transform.position = transform.position - new Vector3(0, -100, 0);
-                    num = -1;
+                    action = -1;
 
 
                 }
-                else if(num == 2)
+                else if(action == 2)
                 {
                     animator.SetTrigger("attack");
                     GameObject attack;
                     attack = Instantiate(attackprefab3, transform.position, Quaternion.identity);
                     Destroy(attack, 4f);
-                    num = -3;
+                    action = -3;
                     
 
                 }
@@ -276,7 +276,7 @@ public class Boss4 : MonoBehaviour
                 if (avoidcount > 2) {
                     avoidcount = 0;
                     laser = false;
-                    num = -2;
+                    action = -2;
                 }     
             
             }
@@ -436,7 +436,7 @@ public class Boss4 : MonoBehaviour
                 {
                     avoidcount = 0;
                     laser = false;
-                    num = -2;
+                    action = -2;
                 }
 
             }
@@ -532,7 +532,7 @@ public class Boss4 : MonoBehaviour
                 {
                     avoidcount = 0;
                     laser = false;
-                    num = -2;
+                    action = -2;
                 }
 
             }
