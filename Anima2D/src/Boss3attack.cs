@@ -373,7 +373,7 @@ public class Boss3attack : MonoBehaviour
                     direction = 1;
                 }
 
-                GameObject obj = GameObject.Find("GameManager");
+                GameObject gameManager = GameObject.Find("GameManager");
                 float luck = PlayerSetthings.Luck();
                 float damage = attackdamage;
                 // 0..9 as integers. For example, luck 3 gives 30%. The reduction applies to this
@@ -382,7 +382,7 @@ public class Boss3attack : MonoBehaviour
                 {
                     damage *= 0.8f;
                 }
-                obj.GetComponent<GameManager>().DecreaseHp(damage, direction);
+                gameManager.GetComponent<GameManager>().DecreaseHp(damage, direction);
             }
 
         }

@@ -351,7 +351,7 @@ public class Boss3attack2 : MonoBehaviour
                     direction = 1;
                 }
 
-                GameObject obj = GameObject.Find("GameManager");
+                GameObject gameManager = GameObject.Find("GameManager");
                 float luck = PlayerSetthings.Luck();
                 float damage = attackdamage;
                 // 0..9 as integers. The 0.8 factor applies to this contact only.
@@ -359,7 +359,7 @@ public class Boss3attack2 : MonoBehaviour
                 {
                     damage *= 0.8f;
                 }
-                obj.GetComponent<GameManager>().DecreaseHp(damage, direction);
+                gameManager.GetComponent<GameManager>().DecreaseHp(damage, direction);
             }
 
         }
