@@ -283,12 +283,12 @@ public class Boss4 : MonoBehaviour
 
             if (damageinterval == true)
             {
-                float qq = PlayerSetthings.Embers();
-                if (qq > 0)
+                float emberspow = PlayerSetthings.Embers();
+                if (emberspow > 0)
                 {
                     // The player's ember count sets how many embers burst from the boss. A
                     // fractional count rounds up, so 2.5 gives 3 embers.
-                    for (float index = 0.0f; index < qq; index++)
+                    for (float index = 0.0f; index < emberspow; index++)
                     {
                         GameObject embers = Instantiate(embersPrefab, transform.position, Quaternion.identity);
                         embers.GetComponent<Rigidbody2D>().AddForce(transform.up * Random.Range(30, 1000));
@@ -343,7 +343,7 @@ public class Boss4 : MonoBehaviour
             if (damageinterval == true)
             {
                 Debug.Log("embershit");
-                float qq = PlayerSetthings.Embers();
+                float emberspow = PlayerSetthings.Embers();
 
                 hp -= 1;
 
@@ -386,7 +386,7 @@ public class Boss4 : MonoBehaviour
         {
             if (damageinterval == true)
             {
-                float qq = PlayerSetthings.Explode();
+                float explodepow = PlayerSetthings.Explode();
 
                 hp -= 1;
 
