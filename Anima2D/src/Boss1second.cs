@@ -174,8 +174,7 @@ public class Boss1second : MonoBehaviour
             if(span <= 0)
             {
                 animator.SetTrigger("b1dodgetrigger");
-                Vector3 v = transform.position;
-                transform.position = v + new Vector3(-lookat * 0.2f, 0, 0);
+                transform.position += new Vector3(-lookat * 0.2f, 0, 0);
             }
             if(span >= 2.5f && span - Time.deltaTime < 2.5f)
             {
