@@ -447,8 +447,8 @@ public class Boss4 : MonoBehaviour
                 {
                     if (poisoned == false)
                     {
-                        GameObject pkr = Instantiate(poisonPrefab, transform.position, Quaternion.identity);
-                        pkr.transform.parent = transform;
+                        GameObject effect = Instantiate(poisonPrefab, transform.position, Quaternion.identity);
+                        effect.transform.parent = transform;
                     }
                     poisoned = true;
 
