@@ -54,7 +54,7 @@ public class EdManager : MonoBehaviour
 
         if(textnum == 1)
         {
-            var temp = (GameObject)Instantiate(text1, textpos, Quaternion.identity);
+            var temp = Instantiate(text1, textpos, Quaternion.identity);
             //配置の親オブジェクトの位置に移動、親オブジェクト指定
             temp.transform.parent = textbox.transform;
             // Parenting through transform.parent keeps the world scale, so the local scale is set
@@ -70,7 +70,7 @@ public class EdManager : MonoBehaviour
         }
         else if(textnum == 3)
         {
-            var temp = (GameObject)Instantiate(text2, textpos, Quaternion.identity);
+            var temp = Instantiate(text2, textpos, Quaternion.identity);
             //配置の親オブジェクトの位置に移動、親オブジェクト指定
             temp.transform.parent = textbox.transform;
             temp.transform.localScale = new Vector3(1, 1, 1);
@@ -81,7 +81,7 @@ public class EdManager : MonoBehaviour
         }
         else if (textnum == 5)
         {
-            var temp = (GameObject)Instantiate(text3, textpos, Quaternion.identity);
+            var temp = Instantiate(text3, textpos, Quaternion.identity);
             temp.transform.parent = textbox.transform;
             temp.transform.localScale = new Vector3(1, 1, 1);
             Destroy(temp, 4);
@@ -91,7 +91,7 @@ public class EdManager : MonoBehaviour
         }
         else if (textnum == 7)
         {
-            var temp = (GameObject)Instantiate(text4, textpos, Quaternion.identity);
+            var temp = Instantiate(text4, textpos, Quaternion.identity);
             //配置の親オブジェクトの位置に移動、親オブジェクト指定
             temp.transform.parent = textbox.transform;
             temp.transform.localScale = new Vector3(1, 1, 1);
@@ -102,7 +102,7 @@ public class EdManager : MonoBehaviour
         }
         else if (textnum == 9)
         {
-            var temp = (GameObject)Instantiate(text5, textpos, Quaternion.identity);
+            var temp = Instantiate(text5, textpos, Quaternion.identity);
             temp.transform.parent = textbox.transform;
             temp.transform.localScale = new Vector3(1, 1, 1);
             Destroy(temp, 4);
@@ -112,7 +112,7 @@ public class EdManager : MonoBehaviour
         }
         else if (textnum == 11)
         {
-            var temp = (GameObject)Instantiate(text6, textpos, Quaternion.identity);
+            var temp = Instantiate(text6, textpos, Quaternion.identity);
             temp.transform.parent = textbox.transform;
             temp.transform.localScale = new Vector3(1, 1, 1);
             Destroy(temp, 4);
@@ -122,7 +122,7 @@ public class EdManager : MonoBehaviour
         }
         else if (textnum == 13)
         {
-            var temp = (GameObject)Instantiate(text7, textpos, Quaternion.identity);
+            var temp = Instantiate(text7, textpos, Quaternion.identity);
             temp.transform.parent = textbox.transform;
             temp.transform.localScale = new Vector3(1, 1, 1);
             Destroy(temp, 4);
@@ -132,7 +132,7 @@ public class EdManager : MonoBehaviour
         }
         else if (textnum == 15)
         {
-            var temp = (GameObject)Instantiate(text8, textpos, Quaternion.identity);
+            var temp = Instantiate(text8, textpos, Quaternion.identity);
             temp.transform.parent = textbox.transform;
             temp.transform.localScale = new Vector3(1, 1, 1);
             Destroy(temp, 4);
@@ -142,7 +142,7 @@ public class EdManager : MonoBehaviour
         }
         else if (textnum == 17)
         {
-            var temp = (GameObject)Instantiate(text9, textpos, Quaternion.identity);
+            var temp = Instantiate(text9, textpos, Quaternion.identity);
             temp.transform.parent = textbox.transform;
             // The last line gets no timed Destroy, so it stays on screen while the fade runs.
             temp.transform.localScale = new Vector3(1, 1, 1);

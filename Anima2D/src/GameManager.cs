@@ -193,7 +193,7 @@ public class GameManager : MonoBehaviour
         if (muteki == false)
         {
             GetComponent<AudioSource>().Play();
-            GameObject effect = Instantiate(Damaged) as GameObject;
+            GameObject effect = Instantiate(Damaged);
 
             effect.transform.position = player.transform.position;
             // Velocity is cleared first so the knockback is the same whatever the player's motion
@@ -218,7 +218,7 @@ public class GameManager : MonoBehaviour
     /// </summary>
     public void BloodDamage(float damage)
     {
-        GameObject effect = Instantiate(BloodPrefab) as GameObject;
+        GameObject effect = Instantiate(BloodPrefab);
 
         effect.transform.position = player.transform.position;
         life -= damage;

@@ -29,20 +29,20 @@ public class Ohuda : MonoBehaviour {
         tag = attribute;
         if (tag == "fire")
         {
-            go = (GameObject)Instantiate(fireparticle, transform.position, Quaternion.identity);
+            go = Instantiate(fireparticle, transform.position, Quaternion.identity);
             go.transform.position = transform.position;
             go.transform.parent = transform;
 
         }
         if (tag == "ice")
         {
-            go = (GameObject)Instantiate(iceparticle, transform.position, Quaternion.identity);
+            go = Instantiate(iceparticle, transform.position, Quaternion.identity);
             go.transform.position = transform.position;
             go.transform.parent = transform;
         }
         if (tag == "thunder")
         {
-            go = (GameObject)Instantiate(thunderparticle, transform.position, Quaternion.identity);
+            go = Instantiate(thunderparticle, transform.position, Quaternion.identity);
             go.transform.position = transform.position;
             go.transform.parent = transform;
         }

@@ -144,7 +144,7 @@ public class PlayerController : MonoBehaviour
             attribute = PlayerSetthings.MagicAttribute();
             if (attribute == "fire")
             {
-                GameObject effect = Instantiate(attackPrefab[0]) as GameObject;//攻撃エフェクトの出現場所を制御
+                GameObject effect = Instantiate(attackPrefab[0]);//攻撃エフェクトの出現場所を制御
                 effect.transform.position = transform.position + new Vector3(0, -0.5f, 0);
                 effect.transform.parent = transform;
                 Destroy(effect, 0.5f);
@@ -166,7 +166,7 @@ public class PlayerController : MonoBehaviour
             }
             else if (attribute == "ice")
             {
-                GameObject effect = Instantiate(attackPrefab[1]) as GameObject;//攻撃エフェクトの出現場所を制御
+                GameObject effect = Instantiate(attackPrefab[1]);//攻撃エフェクトの出現場所を制御
                 effect.transform.position = transform.position + new Vector3(0, -0.5f, 0);
                 effect.transform.parent = transform;
                 Destroy(effect, 0.5f);
@@ -174,7 +174,7 @@ public class PlayerController : MonoBehaviour
             }
             else if (attribute == "thunder")
             {
-                GameObject effect = Instantiate(attackPrefab[2]) as GameObject;//攻撃エフェクトの出現場所を制御
+                GameObject effect = Instantiate(attackPrefab[2]);//攻撃エフェクトの出現場所を制御
                 effect.transform.position = transform.position + new Vector3(0, -0.5f, 0);
                 effect.transform.parent = transform;
                 Destroy(effect, 0.5f);
