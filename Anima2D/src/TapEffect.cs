@@ -12,9 +12,9 @@ public class TapEffect : MonoBehaviour
             //クリックした位置座標を取得
             Vector3 pos = Camera.main.ScreenToWorldPoint(new Vector3(Input.mousePosition.x, Input.mousePosition.y, 5f));
             //エフェクトobjの位置にクリックした位置を代入
-            GameObject prefab = Instantiate(Effect01, pos, Quaternion.identity);
+            GameObject effect = Instantiate(Effect01, pos, Quaternion.identity);
             //エフェクトを削除。1秒後
-            Destroy(prefab, 1f);
+            Destroy(effect, 1f);
         }
     }
 }
