@@ -24,9 +24,9 @@ public class Apple : MonoBehaviour
     {
         if (other.tag == "Player")
         {
-            int a = PlayerSetthings.NowZanki();
-            a++;
-            PlayerPrefs.SetInt("NOW_ZANKI", a);
+            int zanki = PlayerSetthings.NowZanki();
+            zanki++;
+            PlayerPrefs.SetInt("NOW_ZANKI", zanki);
             PlayerPrefs.Save();
             this.GetComponent<AudioSource>().Play();
             ps.GetComponent<PlayerSetthings>().StatusUpdate();

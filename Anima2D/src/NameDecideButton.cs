@@ -9,9 +9,9 @@ public class NameDecideButton : MonoBehaviour
 
     void Start()
     {
-        string a = PlayerPrefs.GetString("PLAYER_NAME", "none");
+        string playername = PlayerPrefs.GetString("PLAYER_NAME", "none");
         // "none" is the fallback for an unset key, so a name typed as "none" is asked for again.
-        if(a != "none")
+        if(playername != "none")
 		{
             SceneManager.LoadScene("OP");
         }
@@ -20,10 +20,10 @@ public class NameDecideButton : MonoBehaviour
     public void DecideButton()
     {
        // namefieldテキストボックスに入力された文字列を取得
-       string a = namefield.text;
+       string playername = namefield.text;
 
        // PlayerPrefsにnamefieldの文字列を保存。このとき、keyの名前をPLAYER_NAMEとする。
-       PlayerPrefs.SetString("PLAYER_NAME", a);
+       PlayerPrefs.SetString("PLAYER_NAME", playername);
        PlayerPrefs.Save();
 
         GetComponent<AudioSource>().Play();

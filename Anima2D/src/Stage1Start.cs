@@ -25,11 +25,11 @@ public class Stage1Start : MonoBehaviour
         // other than 0 or 1 never leaves this screen.
         if(delta > 3.0f)
         {
-            int a = PlayerPrefs.GetInt("STAGE1", 0);
-            if(a == 0)
+            int stage1 = PlayerPrefs.GetInt("STAGE1", 0);
+            if(stage1 == 0)
             {
                 SceneManager.LoadScene("Stage1");
-            }else if(a == 1)
+            }else if(stage1 == 1)
             {
                 SceneManager.LoadScene("boss1");
             }
