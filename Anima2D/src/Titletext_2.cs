@@ -8,7 +8,7 @@ public class Titletext_2: MonoBehaviour
 {
     bool touched = false;
     float red = 0.6f;
-    float d;
+    float touchdelta;
     float green;
     float blue = 0.8f;
     float alpha = 0.4f;
@@ -36,12 +36,12 @@ public class Titletext_2: MonoBehaviour
         }
         if (touched)
         {
-            d += Time.deltaTime;
+            touchdelta += Time.deltaTime;
             // Timer restarts, so the panel is set back to the origin every two seconds after the
             // click.
-            if (d > 2.0f)
+            if (touchdelta > 2.0f)
             {
-                d = 0;
+                touchdelta = 0;
                 menupanel.transform.position = new Vector3(0,0,0);
             }
         }
