@@ -18,16 +18,16 @@ public class Killed : MonoBehaviour
         // Only 99 out of 0 to 99 passes, which gives the 1 percent.
         if (rand>98)
         {
-            int par = Random.Range(0, 3);
-            if (par == 0)
+            int dice = Random.Range(0, 3);
+            if (dice == 0)
             {
                 Instantiate(portion, transform.position, Quaternion.identity);
             }
-            if (par == 1)
+            if (dice == 1)
             {
                 Instantiate(portion2, transform.position, Quaternion.identity);
             }
-            if (par == 2)
+            if (dice == 2)
             {
                 Instantiate(portion3, transform.position, Quaternion.identity);
             }

@@ -30,8 +30,8 @@ public class OneUpMaker : MonoBehaviour
             Destroy(make, 0.2f);
             // Apple on 0, potion on 1 or 2, so the apple comes 1/3 of the time. Either pickup
             // vanishes after 5 s.
-            int dock = Random.Range(0, 3);
-            if (dock == 0)
+            int dice = Random.Range(0, 3);
+            if (dice == 0)
             {
                 GameObject appled = Instantiate(apple, makeposition, Quaternion.identity);
                 Destroy(appled, 5);
