@@ -11,7 +11,6 @@ public class CLEARWING : MonoBehaviour
 
     void Update()
     {
-        Transform transform = this.transform;
         delta += Time.deltaTime;
         // After 0.8 seconds it rises 0.5 units every frame with no end.
         if(delta > 0.8f)
