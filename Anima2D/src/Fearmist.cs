@@ -344,8 +344,8 @@ public class Fearmist : MonoBehaviour
                 {
                     // Ice-break roll, 10 to 49. It applies only to an already frozen enemy. For
                     // example, break 20 plus luck 5 kills on rolls of 10 to 24.
-                    int icebreakR = UnityEngine.Random.Range(10, 50);
-                    if (icebreak + luck > icebreakR)
+                    int dice = UnityEngine.Random.Range(10, 50);
+                    if (icebreak + luck > dice)
                     {
                         hp = 0;
                     }
