@@ -807,9 +807,9 @@ public class Boss3 : MonoBehaviour
     void Cleard()
     {
         GameObject game = GameObject.Find("GameManager");
-        // The clear sequence runs only when IsLive returns false.
-        bool cl = game.GetComponent<GameManager>().IsLive();
-        if (cl == false)
+        // The clear sequence runs only when IsDead returns false.
+        bool dead = game.GetComponent<GameManager>().IsDead();
+        if (dead == false)
         {
             BGMController.Boss1killed();
             // After retagging, FindGameObjectWithTag("Player") no longer finds this player.

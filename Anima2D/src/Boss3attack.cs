@@ -396,8 +396,8 @@ public class Boss3attack : MonoBehaviour
     private void Cleard()
     {
         GameObject m = GameObject.Find("GameManager");
-        bool live = m.GetComponent<GameManager>().IsLive();
-        if (live == false)
+        bool dead = m.GetComponent<GameManager>().IsDead();
+        if (dead == false)
         {
             BGMController.Boss1killed();
             player.tag = "none";

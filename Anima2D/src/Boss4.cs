@@ -733,14 +733,14 @@ public class Boss4 : MonoBehaviour
         return lookat;
     }
     /// <summary>
-    /// Ends the stage only if GameManager reports IsLive as false. The player is re-tagged so
+    /// Ends the stage only if GameManager reports IsDead as false. The player is re-tagged so
     /// nothing treats it as the player any more, and exactly five control buttons are moved off
     /// screen, so controlbutton needs at least five entries.
     /// </summary>
     void Cleard()
     {
-        bool LIVE = gm.GetComponent<GameManager>().IsLive();
-        if (!LIVE)
+        bool dead = gm.GetComponent<GameManager>().IsDead();
+        if (!dead)
         {
             BGMController.Boss1killed();
             player.tag = "none";

@@ -740,15 +740,15 @@ public class Boss5 : MonoBehaviour
         return lookat;
     }
     /// <summary>
-    /// Ends the stage only if GameManager.IsLive reports false. Player input is cut by retagging
+    /// Ends the stage only if GameManager.IsDead reports false. Player input is cut by retagging
     /// the player and moving the first five control buttons off screen, so controlbutton needs at
     /// least 5 entries.
     /// </summary>
     void Cleard()
     {
         GameObject gm = GameObject.Find("GameManager");
-        bool again = gm.GetComponent<GameManager>().IsLive();
-        if (!again)
+        bool dead = gm.GetComponent<GameManager>().IsDead();
+        if (!dead)
         {
             BGMController.Boss1killed();
             player.tag = "none";

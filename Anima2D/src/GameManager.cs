@@ -301,7 +301,7 @@ public class GameManager : MonoBehaviour
         Invoke(scene, sec);
 
     }
-    public bool IsLive()
+    public bool IsDead()
     {
         return dead;
     }
