@@ -380,7 +380,7 @@ public class DeathScythe : MonoBehaviour
           if (damageinterval)
           {
           poison = PlayerSetthings.Poison();
-          // Poison attaches only once; later ice hits do not stack it or refresh the poison value.
+          // Poison attaches only once; later ice hits do not stack it.
           if (poison > 0 && !poisoned)
           {
             GameObject poi=Instantiate(poisonPrefab,transform.position,Quaternion.identity);

@@ -493,7 +493,7 @@ public class IcePhoenix : MonoBehaviour
                 {
                     if (icebreak > 0)
                     {
-                        // With the float bounds this gives a float in [0, 10], so icebreak plus
+                        // With int bounds this gives a whole number from 0 to 9, so icebreak plus
                         // luck of 10 or more always shatters a frozen enemy.
                         float rand = Random.Range(0, 10);
                         if (icebreak + luck > rand)
